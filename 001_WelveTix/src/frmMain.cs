@@ -268,7 +268,7 @@ namespace WelveTix
 
             // Physical address of the first interface that is up, as hex digits with no
             // separators, or null when no interface is up.
-            string mac = (from nic in System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces()
+            global_mac_address = (from nic in System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces()
                           where nic.OperationalStatus == System.Net.NetworkInformation.OperationalStatus.Up
                           select nic.GetPhysicalAddress().ToString()
                              ).FirstOrDefault();

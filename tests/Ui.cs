@@ -1,0 +1,95 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+// Answers the modal dialogs that the programs open while a test runs: a queued handler takes the
+// next one, others are closed with Yes or OK. The texts of message boxes are kept in Messages.
+public sealed class Ui : IDisposable
+{
+    public readonly List<string> Messages = new List<string>();
+    private readonly Queue<Action<Form>> handlers = new Queue<Action<Form>>();
+    private readonly HashSet<Form> seen = new HashSet<Form>();
+    private readonly Timer timer = new Timer { Interval = 50 };
+
+    public Ui()
+    {
+        timer.Tick += delegate { Answer(); };
+        timer.Start();
+    }
+
+    private readonly List<CommonDialog> dialogs = new List<CommonDialog>();
+
+    // A common dialog's form is not among the open forms: the test names the dialog.
+    public Ui Watch(CommonDialog dialog)
+    {
+        dialogs.Add(dialog);
+        return this;
+    }
+
+    private static IEnumerable<FieldInfo> FieldsOf(object target)
+    {
+        for (Type type = target.GetType(); type != null; type = type.BaseType)
+            foreach (FieldInfo field in type.GetFields(BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance))
+                yield return field;
+    }
+
+    public Ui Then(Action<Form> handler)
+    {
+        handlers.Enqueue(handler);
+        return this;
+    }
+
+    private void Answer()
+    {
+        List<Form> forms = Application.OpenForms.Cast<Form>().ToList();
+        foreach (CommonDialog dialog in dialogs)
+            forms.AddRange(FieldsOf(dialog).Select(field => field.GetValue(dialog)).OfType<Form>());
+        seen.RemoveWhere(form => !form.Visible);
+        foreach (Form form in forms)
+        {
+            if (!form.Modal || !form.Visible || !seen.Add(form))
+                continue;
+            FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (text != null)
+                Messages.Add((string)text.GetValue(form));
+            if (handlers.Count > 0)
+                handlers.Dequeue()(form);
+            else
+                form.DialogResult = text != null && form.Controls.OfType<Button>().Any(b => b.Text.Contains("Yes")) ? DialogResult.Yes : DialogResult.OK;
+        }
+    }
+
+    public static T Get<T>(object target, string name)
+    {
+        return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
+    }
+
+    public static object Call(object target, string name, params object[] args)
+    {
+        MethodInfo method = target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+        if (args.Length == 0 && method.GetParameters().Length == 2)
+            args = new object[] { null, EventArgs.Empty };
+        return method.Invoke(target, args);
+    }
+
+    // Mono names every process it starts "mono-sgen", so programs are found by their command line.
+    public static void Kill(string program)
+    {
+        foreach (string folder in System.IO.Directory.GetDirectories("/proc"))
+            try
+            {
+                if (System.IO.File.ReadAllText(folder + "/cmdline").Contains(program))
+                    System.Diagnostics.Process.GetProcessById(int.Parse(System.IO.Path.GetFileName(folder))).Kill();
+            }
+            catch (Exception)
+            {
+            }
+    }
+
+    public void Dispose()
+    {
+        timer.Dispose();
+    }
+}

@@ -109,9 +109,8 @@ public class BelnotoTests : IDisposable
         using (Ui ui = new Ui())
         {
             frmOptions options = Open();
-            ui.Then(form =>
+            ui.Then<frmOptions_Extra>(extra =>
             {
-                frmOptions_Extra extra = (frmOptions_Extra)form;
                 extra.txtTarget.Text = browser;
                 extra.txtPrefix.Text = "--open=";
                 extra.btnSave.PerformClick();
@@ -121,7 +120,7 @@ public class BelnotoTests : IDisposable
             Assert.True(options.Enabled);
             Assert.Equal(browser, Ini("options", "custom_browser_path"));
 
-            ui.Then(form => ((frmOptions_Extra)form).btnCancel.PerformClick());
+            ui.Then<frmOptions_Extra>(extra => extra.btnCancel.PerformClick());
             options.chkWindowsExplorer.Checked = false;
             Assert.True(options.chkWindowsExplorer.Checked);
             Assert.False(options.edit_settings_2.Visible);
@@ -223,7 +222,7 @@ public class BelnotoTests : IDisposable
             frmOptions options = Open();
             FolderBrowserDialog browse = Ui.Get<FolderBrowserDialog>(options, "autoindexBrowseFolder");
             browse.SelectedPath = work;
-            ui.Watch(browse).Then(form => form.DialogResult = DialogResult.Cancel);
+            ui.Watch(browse).Then<Form>(form => form.DialogResult = DialogResult.Cancel);
             Ui.Call(options, "cmdAddAutoIndex_Click");
             Ui.Get<CheckBox>(options, "chkIndexOnDemand").Checked = true;
             Ui.Get<CheckBox>(options, "chkAllFileTypes").Checked = false;
@@ -232,7 +231,7 @@ public class BelnotoTests : IDisposable
             Ui.Call(options, "cmdRemoveAutoIndex_Click");
             Assert.Contains("You cannot remove a preset folder, such as Desktop, from the list. Please uncheck the item if you do not want it to be indexed.", ui.Messages);
 
-            ui.Then(form => form.DialogResult = DialogResult.Cancel);
+            ui.Then<Form>(form => form.DialogResult = DialogResult.Cancel);
             Ui.Call(options, "btnSearchAddFolder_Click");
             Ui.Get<CheckBox>(options, "chkSearchSubfolders").Checked = false;
             options.Close();

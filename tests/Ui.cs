@@ -5,11 +5,13 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 // Answers the modal dialogs that the programs open while a test runs: a queued handler takes the
-// next one, others are closed with Yes or OK. The texts of message boxes are kept in Messages.
+// next form of its type and a queued answer the next message box; other message boxes are answered
+// Yes or OK, other forms closed. The texts of message boxes are kept in Messages.
 public sealed class Ui : IDisposable
 {
     public readonly List<string> Messages = new List<string>();
-    private readonly Queue<Action<Form>> handlers = new Queue<Action<Form>>();
+    private readonly Queue<Func<Form, bool>> handlers = new Queue<Func<Form, bool>>();
+    private readonly Queue<DialogResult> answers = new Queue<DialogResult>();
     private readonly HashSet<Form> seen = new HashSet<Form>();
     private readonly Timer timer = new Timer { Interval = 50 };
 
@@ -35,9 +37,21 @@ public sealed class Ui : IDisposable
                 yield return field;
     }
 
-    public Ui Then(Action<Form> handler)
+    public Ui Then<T>(Action<T> handler) where T : Form
     {
-        handlers.Enqueue(handler);
+        handlers.Enqueue(form =>
+        {
+            if (!(form is T))
+                return false;
+            form.BeginInvoke((MethodInvoker)delegate { handler((T)form); });
+            return true;
+        });
+        return this;
+    }
+
+    public Ui Answer(DialogResult answer)
+    {
+        answers.Enqueue(answer);
         return this;
     }
 
@@ -54,10 +68,14 @@ public sealed class Ui : IDisposable
             FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
             if (text != null)
                 Messages.Add((string)text.GetValue(form));
-            if (handlers.Count > 0)
-                handlers.Dequeue()(form);
+            // A handler runs outside the tick, which Mono does not repeat while it runs, so that
+            // a dialog that the handler opens is answered too.
+            if (text != null)
+                form.DialogResult = answers.Count > 0 ? answers.Dequeue() : form.Controls.OfType<Button>().Any(b => b.Text.Contains("Yes")) ? DialogResult.Yes : DialogResult.OK;
+            else if (handlers.Count > 0 && handlers.Peek()(form))
+                handlers.Dequeue();
             else
-                form.DialogResult = text != null && form.Controls.OfType<Button>().Any(b => b.Text.Contains("Yes")) ? DialogResult.Yes : DialogResult.OK;
+                form.Close();
         }
     }
 

@@ -6,11 +6,13 @@ using System.Collections.Generic;
 using WelveTix;
 using Xunit;
 
-public class WelveTixTests : IDisposable
+// A fresh work folder at version 550 and the account service running, for each WelveTix test.
+public abstract class WelveTixFixture : IDisposable
 {
     protected readonly string work;
+    protected readonly string machine = "office-" + Guid.NewGuid().ToString("N").Substring(0, 8);
 
-    public WelveTixTests()
+    protected WelveTixFixture()
     {
         string home = Path.Combine(Path.GetTempPath(), "welvetix-test-" + Guid.NewGuid().ToString("N"));
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
@@ -36,18 +38,23 @@ public class WelveTixTests : IDisposable
 
     // Starts WelveTix with the sign-in form closed unanswered, then sets the signed-in state
     // itself, since the stand-in never grants the sync licence.
-    protected frmMain Start_Behind_The_Licence(Ui ui, string machine_id = "office")
+    protected frmMain Start_Behind_The_Licence(Ui ui, string machine_id = null)
     {
         ui.Then<frmLogin>(login => login.Close());
         frmMain main = new frmMain("");
         Assert.Equal("false", main.sync_response);
-        main.this_user = new List<user> { new user { guid = AccountService.Guid_Ann, user_id = "101", machine_id = machine_id, machine_name = "test", mac_address = "A1B2C3D4E5F6", machines_running_sync = "office,laptop" } };
+        main.this_user = new List<user> { new user { guid = AccountService.Guid_Ann, user_id = "101", machine_id = machine_id ?? machine, machine_name = "test", mac_address = "A1B2C3D4E5F6", machines_running_sync = "office,laptop" } };
         main.sync_response = "true";
         main.connected_to_internet = true;
         main.run_sync_in_background = true;
+        main.Show(); // as Application.Run does: the first showing hides it again
+        Application.DoEvents();
         return main;
     }
+}
 
+public class WelveTixTests : WelveTixFixture
+{
     [Fact]
     public void A_work_folder_below_version_550_is_refused()
     {

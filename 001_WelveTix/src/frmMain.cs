@@ -656,8 +656,12 @@ namespace WelveTix
             DateTime minModTime = new DateTime();
 
             // get a list of all files in all subdirectories
-            foreach (var filePath in Directory.EnumerateFiles(WorkPath, "*.*", searchOption))
+            foreach (var foundPath in Directory.EnumerateFiles(WorkPath, "*.*", searchOption))
             {
+                // Mono joins what it finds with '/', while the rules in ProcessFile and the
+                // inventory names compare with paths built with backslashes.
+                string filePath = WorkPath + foundPath.Substring(WorkPath.Length).Replace('/', '\\');
+
                 // A path already recorded as successful in this tick is not processed a second
                 // time.
                 if (updated_files_for_this_loop.Count > 0)
@@ -709,7 +713,7 @@ namespace WelveTix
                 else if (process_result == "no longer exists")
                 {
                     Log_Write(sync_failures[i].file_path + " no longer exists. Removing from failure list.");
-                    sync_failures.RemoveAt(i);
+                    sync_failures.RemoveAt(i--); // the next entry moves into this index
                     if (sync_failures.Count == 0)
                         errorsToolStripMenuItem.Visible = false;
                     else
@@ -722,7 +726,7 @@ namespace WelveTix
                 else
                 {
                     Log_Write(sync_failures[i].file_path + " was successful. Removing from failure list.");
-                    sync_failures.RemoveAt(i);
+                    sync_failures.RemoveAt(i--); // the next entry moves into this index
                     if (sync_failures.Count == 0)
                         errorsToolStripMenuItem.Visible = false;
                     else

@@ -465,8 +465,9 @@ namespace WelveTix
         {
             string full_base = Path.GetFullPath(base_folder + "\\");
             // The trailing separator stops a sibling folder with the same prefix from matching.
-            // With it, "C:\w\notes2\a.txt" does not start with "C:\w\notes\".
-            if (!full_base.EndsWith("\\")) { full_base += "\\"; }
+            // With it, "C:\w\notes2\a.txt" does not start with "C:\w\notes\". GetFullPath
+            // returns the platform's separator, which under Mono is '/'.
+            if (!full_base.EndsWith(Path.DirectorySeparatorChar.ToString())) { full_base += Path.DirectorySeparatorChar; }
             string full_candidate = Path.GetFullPath(candidate);
             // The comparison ignores case, in line with Windows paths.
             return full_candidate.StartsWith(full_base, StringComparison.OrdinalIgnoreCase);

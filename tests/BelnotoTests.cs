@@ -12,11 +12,7 @@ public class BelnotoTests : IDisposable
 
     public BelnotoTests()
     {
-        string home = Path.Combine(Path.GetTempPath(), "belnoto-test-" + Guid.NewGuid().ToString("N"));
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
-        work = Path.Combine(home, "Belnoto5");
-        Directory.CreateDirectory(work);
-        File.WriteAllText(work + "/options.ini", "[options]\r\nautocomplete_char_limit=50\r\n");
+        work = Ui.Fresh_Work_Folder("[options]\r\nautocomplete_char_limit=50\r\n");
     }
 
     public void Dispose()

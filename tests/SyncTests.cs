@@ -29,6 +29,25 @@ public class SyncTests : WelveTixFixture
         Ui.Call(main, "timer1_Tick");
     }
 
+    // Opens the sync dialog as the tray's message does and syncs from the chosen machine; the
+    // dialog starts belnoto.exe again at the end, which the test then ends.
+    private static void Sync_From(Ui ui, frmMain main, string machine_id)
+    {
+        ui.Then<frmSyncThisDevice>(sync =>
+        {
+            sync.lstPreviouslySyncedMachine.SelectedItem = machine_id;
+            Ui.Call(sync, "btnSyncThisDevice_Click");
+        });
+        try
+        {
+            main.Sync_This_Device();
+        }
+        finally
+        {
+            Ui.Kill("belnoto.exe");
+        }
+    }
+
     [Fact]
     public void A_changed_file_goes_up_alone_once_and_is_deleted_at_the_service_when_gone()
     {
@@ -164,19 +183,7 @@ public class SyncTests : WelveTixFixture
             foreach (string folder in new[] { "macros", "notes", "text functions" })
                 Directory.CreateDirectory(second + "/" + folder);
             frmMain laptop = other.Start_Behind_The_Licence(ui, "laptop");
-            ui.Then<frmSyncThisDevice>(sync =>
-            {
-                sync.lstPreviouslySyncedMachine.SelectedItem = "office";
-                Ui.Call(sync, "btnSyncThisDevice_Click");
-            });
-            try
-            {
-                laptop.Sync_This_Device();
-            }
-            finally
-            {
-                Ui.Kill("belnoto.exe");
-            }
+            Sync_From(ui, laptop, "office");
             Assert.Equal("[{\"keyword\":\"mail\"}]", File.ReadAllText(second + "/keywords.json"));
             Assert.Equal("[{\"letter\":\"g\"}]", File.ReadAllText(second + "/lettercommands.json"));
             Assert.Equal("m1", File.ReadAllText(second + "/macros/one.kmcr"));
@@ -187,19 +194,7 @@ public class SyncTests : WelveTixFixture
             Assert.Single(Directory.GetDirectories(second + "/sync/backup"));
             Assert.True(laptop.timer1.Enabled);
 
-            ui.Then<frmSyncThisDevice>(sync =>
-            {
-                sync.lstPreviouslySyncedMachine.SelectedItem = "laptop";
-                Ui.Call(sync, "btnSyncThisDevice_Click");
-            });
-            try
-            {
-                laptop.Sync_This_Device();
-            }
-            finally
-            {
-                Ui.Kill("belnoto.exe");
-            }
+            Sync_From(ui, laptop, "laptop");
             Assert.Equal("m2", File.ReadAllText(second + "/macros/good.kmcr"));
             Assert.False(File.Exists(second + "/evil.kmcr"));
             Assert.False(File.Exists(Path.GetDirectoryName(second) + "/evil.kmcr"));

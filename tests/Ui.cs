@@ -79,6 +79,18 @@ public sealed class Ui : IDisposable
         }
     }
 
+    // Points ApplicationData at a new folder, whose Belnoto5 folder both programs take as their
+    // work folder, and writes its options.ini.
+    public static string Fresh_Work_Folder(string options)
+    {
+        string home = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "belnoto-test-" + Guid.NewGuid().ToString("N"));
+        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
+        string work = System.IO.Path.Combine(home, "Belnoto5");
+        System.IO.Directory.CreateDirectory(work);
+        System.IO.File.WriteAllText(work + "/options.ini", options);
+        return work;
+    }
+
     public static T Get<T>(object target, string name)
     {
         return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);

@@ -14,11 +14,7 @@ public abstract class WelveTixFixture : IDisposable
 
     protected WelveTixFixture()
     {
-        string home = Path.Combine(Path.GetTempPath(), "welvetix-test-" + Guid.NewGuid().ToString("N"));
-        Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
-        work = Path.Combine(home, "Belnoto5");
-        Directory.CreateDirectory(work);
-        File.WriteAllText(work + "/options.ini", "[options]\r\ncurrent_version=550\r\n");
+        work = Ui.Fresh_Work_Folder("[options]\r\ncurrent_version=550\r\n");
         AccountService.Start();
     }
 

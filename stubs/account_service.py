@@ -177,9 +177,9 @@ class Handler(BaseHTTPRequestHandler):
 
 
 if __name__ == "__main__":
-    here = os.path.dirname(os.path.abspath(__file__))
     server = ThreadingHTTPServer(("127.0.0.1", PORT), Handler)
     context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
-    context.load_cert_chain(os.path.join(here, ".cert", "cert.pem"), os.path.join(here, ".cert", "key.pem"))
+    cert_dir = os.path.expanduser("~/.belnoto-stand-in")  # made by setup.sh
+    context.load_cert_chain(os.path.join(cert_dir, "cert.pem"), os.path.join(cert_dir, "key.pem"))
     server.socket = context.wrap_socket(server.socket, server_side=True)
     server.serve_forever()

@@ -14,6 +14,7 @@ public sealed class Ui : IDisposable
     private readonly Queue<DialogResult> answers = new Queue<DialogResult>();
     private readonly HashSet<Form> seen = new HashSet<Form>();
     private readonly Timer timer = new Timer { Interval = 50 };
+    private readonly DateTime give_up_at = DateTime.Now.AddSeconds(60);
 
     public Ui()
     {
@@ -61,6 +62,8 @@ public sealed class Ui : IDisposable
         foreach (CommonDialog dialog in dialogs)
             forms.AddRange(FieldsOf(dialog).Select(field => field.GetValue(dialog)).OfType<Form>());
         seen.RemoveWhere(form => !form.Visible);
+        if (DateTime.Now > give_up_at)
+            seen.Clear(); // a test whose dialogs never end fails rather than hangs
         foreach (Form form in forms)
         {
             if (!form.Modal || !form.Visible || !seen.Add(form))
@@ -70,7 +73,9 @@ public sealed class Ui : IDisposable
                 Messages.Add((string)text.GetValue(form));
             // A handler runs outside the tick, which Mono does not repeat while it runs, so that
             // a dialog that the handler opens is answered too.
-            if (text != null)
+            if (DateTime.Now > give_up_at)
+                form.Close();
+            else if (text != null)
                 form.DialogResult = answers.Count > 0 ? answers.Dequeue() : form.Controls.OfType<Button>().Any(b => b.Text.Contains("Yes")) ? DialogResult.Yes : DialogResult.OK;
             else if (handlers.Count > 0 && handlers.Peek()(form))
                 handlers.Dequeue();

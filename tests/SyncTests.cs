@@ -19,7 +19,7 @@ public class SyncTests : WelveTixFixture
         File.WriteAllText(work + "/" + path, text);
     }
 
-    private int Logged(frmMain main, string line)
+    private int Logged(string line)
     {
         return Directory.GetFiles(work + "/log").SelectMany(File.ReadAllLines).Count(l => l.EndsWith("\t\t" + line));
     }
@@ -63,7 +63,7 @@ public class SyncTests : WelveTixFixture
 
             File.SetLastWriteTime(work + "/scripts/start.bat", DateTime.Now.AddSeconds(5));
             Tick(main);
-            Assert.Equal(1, Logged(main, "Uploading file, " + main.WorkPath + "\\scripts\\start.bat..."));
+            Assert.Equal(1, Logged("Uploading file, " + main.WorkPath + "\\scripts\\start.bat..."));
 
             File.Delete(work + "/scripts/start.bat");
             main.timer_increment_this_minute = 12;
@@ -102,9 +102,9 @@ public class SyncTests : WelveTixFixture
             Assert.Equal("[notes]\r\ncount=1\r\n", Stored("files/notes/settings/notes.ini"));
             Assert.NotNull(Stored("files/notes/settings/reminders.ini"));
             Assert.Equal(2, Newtonsoft.Json.JsonConvert.DeserializeObject<Text_Function[]>(Stored("text_functions.json")).Length);
-            Assert.Equal(1, Logged(main, "Updating macros in database..."));
-            Assert.Equal(1, Logged(main, "Updating notes in database..."));
-            Assert.Equal(1, Logged(main, "Updating text functions in database..."));
+            Assert.Equal(1, Logged("Updating macros in database..."));
+            Assert.Equal(1, Logged("Updating notes in database..."));
+            Assert.Equal(1, Logged("Updating text functions in database..."));
             Assert.Empty(main.sync_failures);
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -97,7 +98,7 @@ public class BelnotoTests : IDisposable
     }
 
     [Fact]
-    public void The_custom_browser_is_saved_and_RunURL_uses_it_and_cancel_restores_explorer()
+    public void The_custom_browser_is_saved_and_kept_on_cancel_and_RunURL_uses_it_and_cancel_restores_explorer()
     {
         string browser = work + "/browser.sh";
         File.WriteAllText(browser, "#!/bin/sh\necho \"$@\" > \"$0.out\"\n");
@@ -115,6 +116,9 @@ public class BelnotoTests : IDisposable
             Assert.True(options.edit_settings_1.Visible);
             Assert.True(options.Enabled);
             Assert.Equal(browser, Ini("options", "custom_browser_path"));
+            ui.Then<frmOptions_Extra>(extra => extra.btnCancel.PerformClick());
+            Ui.Call(options, "edit_settings_1_Click");
+            Assert.False(options.chkDefaultWebBrowser.Checked);
 
             ui.Then<frmOptions_Extra>(extra => extra.btnCancel.PerformClick());
             options.chkWindowsExplorer.Checked = false;
@@ -270,7 +274,7 @@ public class BelnotoTests : IDisposable
     }
 
     [Fact]
-    public void A_licence_is_refused_without_quotes_or_when_wrong_and_a_sixth_failure_ends_the_program()
+    public void A_licence_is_refused_without_quotes_or_when_wrong()
     {
         using (Ui ui = new Ui())
         {
@@ -288,8 +292,49 @@ public class BelnotoTests : IDisposable
             Assert.False(Globals.pro_version);
             Assert.False(File.Exists(work + "/license_" + Environment.MachineName + ".txt"));
             Assert.True(options.Visible);
-            Ui.Call(options, "btnActivateLicense_Click");
-            Assert.False(options.Visible);
+        }
+    }
+
+    // Runs xdotool on the tests' display; a search with --sync waits for its window, 20 s at most.
+    private static string Xdotool(string args)
+    {
+        using (Process xdotool = Process.Start(new ProcessStartInfo("timeout", "20 xdotool " + args) { UseShellExecute = false, RedirectStandardOutput = true }))
+        {
+            string output = xdotool.StandardOutput.ReadToEnd();
+            xdotool.WaitForExit();
+            return output.Trim();
+        }
+    }
+
+    // A belnoto.exe of its own on this test's fresh work folder, driven on the License tab.
+    [Fact]
+    public void A_sixth_wrong_licence_ends_the_belnoto_process()
+    {
+        Application.DoEvents(); // the windows of the forms that earlier tests disposed go away here
+        Process belnoto = Process.Start(new ProcessStartInfo("mono", "belnoto.exe") { UseShellExecute = false, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory });
+        try
+        {
+            Xdotool("search --sync --onlyvisible --name \"^Belnoto Options$\" windowfocus --sync");
+            for (int i = 0; i < 6; i++)
+                Xdotool("key ctrl+Tab");
+            Xdotool("search --sync --onlyvisible --name ^License$ mousemove --window %1 100 350 click 1 type '\"" + new string('x', 40) + "\"'");
+            string activate = Xdotool("search --onlyvisible --name \"^Activate license$\"");
+            for (int i = 1; i <= 5; i++)
+            {
+                Xdotool("mousemove --window " + activate + " 20 10 click 1");
+                string ok = Xdotool("search --sync --onlyvisible --name ^OK$");
+                Assert.NotEqual("", ok);
+                Xdotool("mousemove --window " + ok + " 5 5 click 1");
+                System.Threading.Thread.Sleep(300);
+            }
+            Assert.False(belnoto.HasExited);
+            Xdotool("mousemove --window " + activate + " 20 10 click 1");
+            Assert.True(belnoto.WaitForExit(10000));
+        }
+        finally
+        {
+            if (!belnoto.HasExited)
+                belnoto.Kill();
         }
     }
 

@@ -63,6 +63,7 @@ namespace Belnoto
 			if (unregister_hotkey)
 				UnregisterHotkeyHelper();
 			Application.Exit();
+			Environment.Exit(0);
 		}
 	}
 }

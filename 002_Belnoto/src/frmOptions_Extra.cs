@@ -61,9 +61,10 @@ namespace Belnoto
 
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
-			if (option_referencing == 1)
+			// Only a dialog opened by unchecking the box turns it back on; from "edit settings" it only closes.
+			if (option_referencing == 1 && !frmOptions_instance.edit_settings_1.Visible)
 				frmOptions_instance.chkDefaultWebBrowser.Checked = true;
-			else if (option_referencing == 2)
+			else if (option_referencing == 2 && !frmOptions_instance.edit_settings_2.Visible)
 				frmOptions_instance.chkWindowsExplorer.Checked = true;
 			Close();
 		}

@@ -180,8 +180,7 @@ public class SyncTests : WelveTixFixture
 
             SyncTests other = new SyncTests();
             string second = other.work;
-            foreach (string folder in new[] { "macros", "notes", "text functions" })
-                Directory.CreateDirectory(second + "/" + folder);
+            Belnoto.Program.Start().Dispose();
             frmMain laptop = other.Start_Behind_The_Licence(ui, "laptop");
             Sync_From(ui, laptop, "office");
             Assert.Equal("[{\"keyword\":\"mail\"}]", File.ReadAllText(second + "/keywords.json"));
@@ -193,6 +192,9 @@ public class SyncTests : WelveTixFixture
             Assert.Equal("echo one", File.ReadAllText(second + "/scripts/start.bat"));
             Assert.Single(Directory.GetDirectories(second + "/sync/backup"));
             Assert.True(laptop.timer1.Enabled);
+            Tick(laptop);
+            Assert.Null(Stored("keywords.json", "laptop"));
+            Assert.Null(Stored("files/scripts/start.bat", "laptop"));
 
             Sync_From(ui, laptop, "laptop");
             Assert.Equal("m2", File.ReadAllText(second + "/macros/good.kmcr"));

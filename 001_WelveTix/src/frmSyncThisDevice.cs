@@ -124,10 +124,10 @@ namespace WelveTix
                 if (frmMain_instance.run_sync_in_background == true)
                 {
                     // set last sync time to avoid resyncing
-                    DateTime LastModifiedTime = DateTime.Now;
-                    frmMain_instance.WriteINI("settings", "lastModifiedTime", LastModifiedTime.ToString(), frmMain_instance.SyncSettingsINI);
-                    frmMain_instance.Log_Write("Last sync time: " + LastModifiedTime.ToString());
-                    frmMain_instance.lastSyncTimeToolStripMenuItem.Text = "Last sync time: " + LastModifiedTime.ToString();
+                    frmMain_instance.lastModifiedTime = DateTime.Now;
+                    frmMain_instance.WriteINI("settings", "lastModifiedTime", frmMain_instance.lastModifiedTime.ToString(), frmMain_instance.SyncSettingsINI);
+                    frmMain_instance.Log_Write("Last sync time: " + frmMain_instance.lastModifiedTime.ToString());
+                    frmMain_instance.lastSyncTimeToolStripMenuItem.Text = "Last sync time: " + frmMain_instance.lastModifiedTime.ToString();
                     frmMain_instance.timer1.Enabled = true;
                 }
 

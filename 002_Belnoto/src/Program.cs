@@ -24,7 +24,8 @@ namespace Belnoto
 		public static frmOptions Start()
 		{
 			Globals.SetPaths();
-			foreach (string folder in new[] { Globals.WorkPath, Globals.WorkPath + "\\skins", Globals.WorkPath + "\\autoindex" })
+			foreach (string folder in new[] { Globals.WorkPath, Globals.WorkPath + "\\skins", Globals.WorkPath + "\\autoindex",
+				Globals.WorkPath + "\\macros", Globals.WorkPath + "\\notes", Globals.WorkPath + "\\text functions" })
 				if (!Directory.Exists(folder))
 					Directory.CreateDirectory(folder);
 			Globals.WriteINI("options", "current_version", "550", Globals.OptionsINI);

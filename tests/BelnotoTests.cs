@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -295,7 +296,7 @@ public class BelnotoTests : IDisposable
         }
     }
 
-    // Runs xdotool on the tests' display; a search with --sync waits for its window, 20 s at most.
+    // Runs xdotool on the tests' display.
     private static string Xdotool(string args)
     {
         using (Process xdotool = Process.Start(new ProcessStartInfo("timeout", "20 xdotool " + args) { UseShellExecute = false, RedirectStandardOutput = true }))
@@ -306,26 +307,40 @@ public class BelnotoTests : IDisposable
         }
     }
 
+    // The first visible window of this name that is not among those known already, 20 s at most.
+    // Disposed forms of earlier tests stay on the display until this process handles its messages,
+    // which would let timers that earlier tests left running fire here.
+    private static string New_Window(string name, HashSet<string> known)
+    {
+        for (int i = 0; i < 100; i++, System.Threading.Thread.Sleep(200))
+        {
+            string id = Xdotool("search --onlyvisible --name \"" + name + "\"").Split('\n').FirstOrDefault(w => w.Length > 0 && !known.Contains(w));
+            if (id != null)
+                return id;
+        }
+        return "";
+    }
+
     // A belnoto.exe of its own on this test's fresh work folder, driven on the License tab.
     [Fact]
     public void A_sixth_wrong_licence_ends_the_belnoto_process()
     {
-        Application.DoEvents(); // the windows of the forms that earlier tests disposed go away here
+        HashSet<string> known = new HashSet<string>(Xdotool("search --name .").Split('\n'));
         Process belnoto = Process.Start(new ProcessStartInfo("mono", "belnoto.exe") { UseShellExecute = false, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory });
         try
         {
-            Xdotool("search --sync --onlyvisible --name \"^Belnoto Options$\" windowfocus --sync");
+            Xdotool("windowfocus --sync " + New_Window("^Belnoto Options$", known));
             for (int i = 0; i < 6; i++)
                 Xdotool("key ctrl+Tab");
-            Xdotool("search --sync --onlyvisible --name ^License$ mousemove --window %1 100 350 click 1 type '\"" + new string('x', 40) + "\"'");
-            string activate = Xdotool("search --onlyvisible --name \"^Activate license$\"");
+            Xdotool("mousemove --window " + New_Window("^License$", known) + " 100 350 click 1 type '\"" + new string('x', 40) + "\"'");
+            string activate = New_Window("^Activate license$", known);
             for (int i = 1; i <= 5; i++)
             {
                 Xdotool("mousemove --window " + activate + " 20 10 click 1");
-                string ok = Xdotool("search --sync --onlyvisible --name ^OK$");
+                string ok = New_Window("^OK$", known);
                 Assert.NotEqual("", ok);
+                known.Add(ok);
                 Xdotool("mousemove --window " + ok + " 5 5 click 1");
-                System.Threading.Thread.Sleep(300);
             }
             Assert.False(belnoto.HasExited);
             Xdotool("mousemove --window " + activate + " 20 10 click 1");

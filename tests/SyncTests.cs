@@ -55,6 +55,7 @@ public class SyncTests : WelveTixFixture
         {
             frmMain main = Start_Behind_The_Licence(ui);
             Write("scripts/start.bat", "echo one");
+            Write("two__parts.txt", "kept");
             Tick(main);
             Assert.Equal("echo one", Stored("files/scripts/start.bat"));
             Assert.Null(Stored("files/sync/sync.ini"));
@@ -70,6 +71,8 @@ public class SyncTests : WelveTixFixture
             Tick(main);
             Assert.Null(Stored("files/scripts/start.bat"));
             Assert.False(File.Exists(work + "/sync/inventory/scripts__start.bat"));
+            Assert.Equal("kept", Stored("files/two/parts.txt"));
+            Assert.True(File.Exists(work + "/sync/inventory/two__parts.txt"));
         }
     }
 
@@ -133,6 +136,13 @@ public class SyncTests : WelveTixFixture
             Assert.Empty(main.sync_failures);
             Assert.Equal("[]", Stored("keywords.json"));
             Assert.Equal("[]", File.ReadAllText(work + "/sync/failures.json"));
+
+            // A file locked while it is read ends only that tick.
+            Write("keywords.json", "[{\"keyword\":\"news\"}]");
+            using (File.Open(work + "/keywords.json", FileMode.Open, FileAccess.Read, FileShare.None))
+                Tick(main);
+            Tick(main);
+            Assert.Equal("[{\"keyword\":\"news\"}]", Stored("keywords.json"));
         }
     }
 

@@ -120,12 +120,21 @@ public class WelveTixTests : WelveTixFixture
         {
             string[] machines = null;
             bool add_machine_open = true;
+            object chosen = null;
             ui.Then<frmLogin>(login => { SignIn(login, "wrong"); SignIn(login, "ann-secret"); })
               .Then<frmMachine>(machine =>
               {
                   add_machine_open = machine.rdoAddMachine.Enabled || machine.txtAddMachine.Enabled;
-                  machines = Ui.Get<ListBox>(machine, "lstPreviouslySyncedMachine").Items.Cast<string>().ToArray();
-                  machine.Close();
+                  ListBox list = Ui.Get<ListBox>(machine, "lstPreviouslySyncedMachine");
+                  machines = list.Items.Cast<string>().ToArray();
+                  list.SelectedItem = "laptop";
+                  Ui.Get<RadioButton>(machine, "rdoDownloadSettings").Checked = true;
+                  Ui.Call(machine, "btnContinue_Click");
+              })
+              .Then<frmSyncThisDevice>(sync =>
+              {
+                  chosen = sync.lstPreviouslySyncedMachine.SelectedItem;
+                  sync.Close();
               });
             frmMain main = new frmMain("");
             Assert.Contains("The email address or password is incorrect.", ui.Messages);
@@ -133,6 +142,7 @@ public class WelveTixTests : WelveTixFixture
             Assert.True(main.IsDisposed);
             Assert.False(add_machine_open);
             Assert.Equal(new[] { "office", "laptop" }, machines);
+            Assert.Equal("laptop", chosen);
             Assert.Equal("sync_session", main.ReadINI("login", "session_key", main.SyncSettingsINI));
 
             main.this_user.Clear();

@@ -148,9 +148,10 @@ namespace WelveTix
                 string sync_response = frmMain_instance.SendPostDataToWebPage("https://vendor.example/login/sync/index.php", "POST", nvcAddSync);
 
                 // Only a reply that begins with "success" counts. The new ID is then appended to
-                // the in-memory list, so it matches what the server now holds.
+                // the in-memory list, so it matches what the server now holds; the first ID is
+                // the whole list.
                 if (sync_response.IndexOf("success") == 0)
-                    frmMain_instance.this_user[0].machines_running_sync = frmMain_instance.this_user[0].machines_running_sync + "," + frmMain_instance.this_user[0].machine_id;
+                    frmMain_instance.this_user[0].machines_running_sync = (frmMain_instance.this_user[0].machines_running_sync.Length > 0 ? frmMain_instance.this_user[0].machines_running_sync + "," : "") + frmMain_instance.this_user[0].machine_id;
                 else if (sync_response.IndexOf("error:", 0) == 0)
                 {
                     // Substring(6) drops the "error:" prefix, which is six characters long, and
@@ -173,7 +174,7 @@ namespace WelveTix
             }
             else if (rdoDownloadSettings.Checked)
             {
-                frmMain_instance.Sync_This_Device("");
+                frmMain_instance.Sync_This_Device(lstPreviouslySyncedMachine.GetItemText(lstPreviouslySyncedMachine.SelectedItem));
                 Application.DoEvents();
                 this.Close();
             }

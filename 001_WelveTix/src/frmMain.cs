@@ -96,9 +96,9 @@ namespace WelveTix
         /// </summary>
         int number_of_uploads_for_this_loop = 0;
         /// <summary>
-        /// Paths that ProcessFile reported as "success" during the current tick. A non-empty list
-        /// at the end of the tick moves lastModifiedTime forward, resets the bulk-upload flags and
-        /// is then cleared.
+        /// Paths that ProcessFile reported as "success" during the current tick, and during earlier
+        /// ticks that stopped at the upload cap. A non-empty list at the end of the tick moves
+        /// lastModifiedTime forward, resets the bulk-upload flags and is then cleared.
         /// </summary>
         public List<string> updated_files_for_this_loop = new List<string>();
 
@@ -519,244 +519,259 @@ namespace WelveTix
             }
 
             looping_now = true;
-            number_of_uploads_for_this_loop = 0;
-
-            timer_increment_this_minute++;
-            // Worked count: ticks 1 to 12 take the else branch, and tick 13 takes this branch.
-            // When online the counter resets here, so the boundary comes every 13 ticks (65
-            // seconds). When offline it is not reset, so every tick after the 12th retries the
-            // login check.
-            if (timer_increment_this_minute > 12)
+            // The guard is reset however the tick ends. An error, such as a file that is locked or
+            // deleted while it is read, ends only this tick; the next one tries again.
+            try
             {
-                if (!connected_to_internet)
+                number_of_uploads_for_this_loop = 0;
+
+                timer_increment_this_minute++;
+                // Worked count: ticks 1 to 12 take the else branch, and tick 13 takes this branch.
+                // When online the counter resets here, so the boundary comes every 13 ticks (65
+                // seconds). When offline it is not reset, so every tick after the 12th retries the
+                // login check.
+                if (timer_increment_this_minute > 12)
                 {
-                    if (retry_internet_connection_count > 10)
+                    if (!connected_to_internet)
                     {
-                        // After more than 10 failed offline retries the user sees the connection
-                        // dialog once, and the retry count starts over.
-                        frmInternetConnection frm = new frmInternetConnection();
-                        frm.ShowDialog();
-                        retry_internet_connection_count = 0;
-                    }
-
-                    frmLogin frm_login = new frmLogin(this);
-
-                    string response = frm_login.Is_Sync_Logged_In();
-
-                    // "false" stops the timer before the login dialog opens. Whether the timer
-                    // runs again afterwards depends on the dialog.
-                    if (response == "false")
-                    {
-                        timer1.Enabled = false;
-                        frm_login.ShowDialog();
-                    }
-
-                    if (response == "cannot connect to internet")
-                    {
-                        connected_to_internet = false; // do nothing
-                    }
-                    else if (response == "yes but has never run sync")
-                    {
-                        // The timer is stopped before the machine dialog opens, so no tick uploads
-                        // files while the machine is being set up.
-                        timer1.Enabled = false;
-                        frmMachine frm = new frmMachine(this);
-                        frm.ShowDialog();
-                    }
-                    else if (response == "cannot run sync")
-                    {
-                        timer1.Enabled = false;
-                        frmMachine frm = new frmMachine(this);
-                        frm.rdoAddMachine.Checked = false;
-                        frm.rdoAddMachine.Enabled = false;
-                        frm.txtAddMachine.Enabled = false;
-                        frm.label1.Text = "You do not have the necessary license to run WelveTix on this machine. However, you can still download the settings from a previously synced machine to this one.";
-                        frm.ShowDialog();
-
-                        // Resets the guard before returning so the form is not left marked as
-                        // mid-tick.
-                        this.Close();
-                        looping_now = false;
-                        return;
-                    }
-                    else if (response == "true")
-                    {
-                        run_sync_in_background = true;
-                        connected_to_internet = true;
-                    }
-
-                    // Every retry ends the tick here, even after a successful login check.
-                    // Scanning starts on the next tick, which then takes the online branch at the
-                    // boundary.
-                    retry_internet_connection_count++;
-                    looping_now = false;
-                    return;
-                }
-                else
-                {
-                    // Online boundary: the minute quota starts over, and deleted files are
-                    // reported before the normal scan in this same tick.
-                    timer_increment_this_minute = 0;
-                    sync_count_this_minute = 0;
-                    Check_For_Deleted_Files();
-                }
-            }
-            else
-            {
-                if (!connected_to_internet)
-                {
-                    looping_now = false;
-                    return;
-                }
-                else
-                {
-                    // The count rises once for each sync ProcessFile dispatches, whether it
-                    // succeeds or fails. Ticks wait here until the next boundary resets it.
-                    if (sync_count_this_minute > max_number_of_times_to_sync_per_minute)
-                    {
-                        Log_Write("Maximum number of syncs per minute exceeded: " + max_number_of_times_to_sync_per_minute + ". Waiting until next minute...");
-                        looping_now = false;
-                        return;
-                    }
-                }
-            }
-
-            timer_increment_this_hour++;
-            // Counting from 0, the 721st tick that reaches this point resets the hour window.
-            // Ticks that returned early above do not advance it.
-            if (timer_increment_this_hour > 720)
-            {
-                timer_increment_this_hour = 0;
-                sync_count_this_hour = 0;
-            }
-            else
-            {
-                if (sync_count_this_hour > max_number_of_times_to_sync_per_hour)
-                {
-                    Log_Write("Maximum number of syncs per hour exceeded: " + max_number_of_times_to_sync_per_hour + ". Waiting until next hour...");
-                    looping_now = false;
-                    return;
-                }
-            }
-
-
-            if (number_of_uploads_for_this_loop >= max_number_of_file_uploads_per_loop)
-            {
-                Log_Write("Maximum number of uploads per loop exceeded: " + number_of_uploads_for_this_loop + ".");
-                looping_now = false;
-                return;
-            }
-
-            // updated for Belnoto v5.5            
-
-            var searchOption = SearchOption.TopDirectoryOnly;
-            // Enumerates every file in every subfolder of WorkPath, including the log, sync and
-            // inventory folders. ProcessFile filters those out by path prefix.
-            searchOption = SearchOption.AllDirectories;
-            DateTime minModTime = new DateTime();
-
-            // get a list of all files in all subdirectories
-            foreach (var foundPath in Directory.EnumerateFiles(WorkPath, "*.*", searchOption))
-            {
-                // Mono joins what it finds with '/', while the rules in ProcessFile and the
-                // inventory names compare with paths built with backslashes.
-                string filePath = WorkPath + foundPath.Substring(WorkPath.Length).Replace('/', '\\');
-
-                // A path already recorded as successful in this tick is not processed a second
-                // time.
-                if (updated_files_for_this_loop.Count > 0)
-                {
-                    // check to see if this file was already updated in this timer tick
-                    bool is_file_already_updated = false;
-                    foreach (string path in updated_files_for_this_loop)
-                    {
-                        if (path == filePath)
+                        if (retry_internet_connection_count > 10)
                         {
-                            is_file_already_updated = true;
-                            break;
+                            // After more than 10 failed offline retries the user sees the connection
+                            // dialog once, and the retry count starts over.
+                            frmInternetConnection frm = new frmInternetConnection();
+                            frm.ShowDialog();
+                            retry_internet_connection_count = 0;
+                        }
+
+                        frmLogin frm_login = new frmLogin(this);
+
+                        string response = frm_login.Is_Sync_Logged_In();
+
+                        // "false" stops the timer before the login dialog opens. Whether the timer
+                        // runs again afterwards depends on the dialog.
+                        if (response == "false")
+                        {
+                            timer1.Enabled = false;
+                            frm_login.ShowDialog();
+                        }
+
+                        if (response == "cannot connect to internet")
+                        {
+                            connected_to_internet = false; // do nothing
+                        }
+                        else if (response == "yes but has never run sync")
+                        {
+                            // The timer is stopped before the machine dialog opens, so no tick uploads
+                            // files while the machine is being set up.
+                            timer1.Enabled = false;
+                            frmMachine frm = new frmMachine(this);
+                            frm.ShowDialog();
+                        }
+                        else if (response == "cannot run sync")
+                        {
+                            timer1.Enabled = false;
+                            frmMachine frm = new frmMachine(this);
+                            frm.rdoAddMachine.Checked = false;
+                            frm.rdoAddMachine.Enabled = false;
+                            frm.txtAddMachine.Enabled = false;
+                            frm.label1.Text = "You do not have the necessary license to run WelveTix on this machine. However, you can still download the settings from a previously synced machine to this one.";
+                            frm.ShowDialog();
+
+                            // Resets the guard before returning so the form is not left marked as
+                            // mid-tick.
+                            this.Close();
+                            looping_now = false;
+                            return;
+                        }
+                        else if (response == "true")
+                        {
+                            run_sync_in_background = true;
+                            connected_to_internet = true;
+                        }
+
+                        // Every retry ends the tick here, even after a successful login check.
+                        // Scanning starts on the next tick, which then takes the online branch at the
+                        // boundary.
+                        retry_internet_connection_count++;
+                        looping_now = false;
+                        return;
+                    }
+                    else
+                    {
+                        // Online boundary: the minute quota starts over, and deleted files are
+                        // reported before the normal scan in this same tick.
+                        timer_increment_this_minute = 0;
+                        sync_count_this_minute = 0;
+                        Check_For_Deleted_Files();
+                    }
+                }
+                else
+                {
+                    if (!connected_to_internet)
+                    {
+                        looping_now = false;
+                        return;
+                    }
+                    else
+                    {
+                        // The count rises once for each sync ProcessFile dispatches, whether it
+                        // succeeds or fails. Ticks wait here until the next boundary resets it.
+                        if (sync_count_this_minute > max_number_of_times_to_sync_per_minute)
+                        {
+                            Log_Write("Maximum number of syncs per minute exceeded: " + max_number_of_times_to_sync_per_minute + ". Waiting until next minute...");
+                            looping_now = false;
+                            return;
+                        }
+                    }
+                }
+
+                timer_increment_this_hour++;
+                // Counting from 0, the 721st tick that reaches this point resets the hour window.
+                // Ticks that returned early above do not advance it.
+                if (timer_increment_this_hour > 720)
+                {
+                    timer_increment_this_hour = 0;
+                    sync_count_this_hour = 0;
+                }
+                else
+                {
+                    if (sync_count_this_hour > max_number_of_times_to_sync_per_hour)
+                    {
+                        Log_Write("Maximum number of syncs per hour exceeded: " + max_number_of_times_to_sync_per_hour + ". Waiting until next hour...");
+                        looping_now = false;
+                        return;
+                    }
+                }
+
+
+                // updated for Belnoto v5.5            
+
+                var searchOption = SearchOption.TopDirectoryOnly;
+                // Enumerates every file in every subfolder of WorkPath, including the log, sync and
+                // inventory folders. ProcessFile filters those out by path prefix.
+                searchOption = SearchOption.AllDirectories;
+                DateTime minModTime = new DateTime();
+                DateTime scan_started = DateTime.Now;
+
+                // get a list of all files in all subdirectories
+                foreach (var foundPath in Directory.EnumerateFiles(WorkPath, "*.*", searchOption))
+                {
+                    // Checked before each file. The tick stops with the watermark where it was, and
+                    // the next tick goes on past the files it has already uploaded.
+                    if (number_of_uploads_for_this_loop >= max_number_of_file_uploads_per_loop)
+                    {
+                        Log_Write("Maximum number of uploads per loop exceeded: " + number_of_uploads_for_this_loop + ".");
+                        looping_now = false;
+                        return;
+                    }
+
+                    // Mono joins what it finds with '/', while the rules in ProcessFile and the
+                    // inventory names compare with paths built with backslashes.
+                    string filePath = WorkPath + foundPath.Substring(WorkPath.Length).Replace('/', '\\');
+
+                    // A path already recorded as successful in this tick is not processed a second
+                    // time.
+                    if (updated_files_for_this_loop.Count > 0)
+                    {
+                        // check to see if this file was already updated in this timer tick
+                        bool is_file_already_updated = false;
+                        foreach (string path in updated_files_for_this_loop)
+                        {
+                            if (path == filePath)
+                            {
+                                is_file_already_updated = true;
+                                break;
+                            }
+                        }
+
+                        if (is_file_already_updated)
+                        {
+                            continue;
                         }
                     }
 
-                    if (is_file_already_updated)
+                    // ProcessFile returns "success", "skip", "" (unchanged or failed) or the text of a
+                    // server reply or error. Failures are already recorded inside ProcessFile, so only
+                    // successes need handling here.
+                    string process_result = ProcessFile(filePath);
+                    if (process_result != "success" && process_result != "skip")
                     {
-                        continue;
+                        // do nothing
+                    }
+                    else if (process_result == "success")
+                    {
+                        updated_files_for_this_loop.Add(filePath);
                     }
                 }
 
-                // ProcessFile returns "success", "skip", "" (unchanged or failed) or the text of a
-                // server reply or error. Failures are already recorded inside ProcessFile, so only
-                // successes need handling here.
-                string process_result = ProcessFile(filePath);
-                if (process_result != "success" && process_result != "skip")
+                // try syncing our failures
+                List<int> indexes_to_remove = new List<int>();
+                int failure_files_synced_count = 0;
+                for (int i = 0; i < sync_failures.Count; i++)
                 {
-                    // do nothing
-                }
-                else if (process_result == "success")
-                {
-                    updated_files_for_this_loop.Add(filePath);
-                }
-            }
+                    Log_Write("Retrying " + sync_failures[i].file_path + " from previous failure.");
+                    // On another failure ProcessFile calls Add_To_User_Log with the new reason. A
+                    // matching reason raises the failure_count that the log line below prints.
+                    string process_result = ProcessFile(sync_failures[i].file_path, true);
+                    if (process_result != "success" && process_result != "skip" && process_result != "no longer exists")
+                    {
+                        Log_Write(sync_failures[i].file_path + " failed again. Failure count: " + sync_failures[i].failure_count);
+                    }
+                    else if (process_result == "no longer exists")
+                    {
+                        Log_Write(sync_failures[i].file_path + " no longer exists. Removing from failure list.");
+                        sync_failures.RemoveAt(i--); // the next entry moves into this index
+                        if (sync_failures.Count == 0)
+                            errorsToolStripMenuItem.Visible = false;
+                        else
+                            errorsToolStripMenuItem.Text = sync_failures.Count + " errors";
 
-            // try syncing our failures
-            List<int> indexes_to_remove = new List<int>();
-            int failure_files_synced_count = 0;
-            for (int i = 0; i < sync_failures.Count; i++)
-            {
-                Log_Write("Retrying " + sync_failures[i].file_path + " from previous failure.");
-                // On another failure ProcessFile calls Add_To_User_Log with the new reason. A
-                // matching reason raises the failure_count that the log line below prints.
-                string process_result = ProcessFile(sync_failures[i].file_path, true);
-                if (process_result != "success" && process_result != "skip" && process_result != "no longer exists")
-                {
-                    Log_Write(sync_failures[i].file_path + " failed again. Failure count: " + sync_failures[i].failure_count);
-                }
-                else if (process_result == "no longer exists")
-                {
-                    Log_Write(sync_failures[i].file_path + " no longer exists. Removing from failure list.");
-                    sync_failures.RemoveAt(i--); // the next entry moves into this index
-                    if (sync_failures.Count == 0)
-                        errorsToolStripMenuItem.Visible = false;
+                        // The list is saved after each removal so that a restart does not retry files
+                        // that are already resolved.
+                        Save_Failures_To_Json();
+                    }
                     else
-                        errorsToolStripMenuItem.Text = sync_failures.Count + " errors";
+                    {
+                        Log_Write(sync_failures[i].file_path + " was successful. Removing from failure list.");
+                        sync_failures.RemoveAt(i--); // the next entry moves into this index
+                        if (sync_failures.Count == 0)
+                            errorsToolStripMenuItem.Visible = false;
+                        else
+                            errorsToolStripMenuItem.Text = sync_failures.Count + " errors";
 
-                    // The list is saved after each removal so that a restart does not retry files
-                    // that are already resolved.
-                    Save_Failures_To_Json();
+                        Save_Failures_To_Json();
+                    }
+                    failure_files_synced_count++;
                 }
-                else
+
+                // Only successes from the scan reach this list. A retry that succeeds does not move
+                // the watermark by itself.
+                if (updated_files_for_this_loop.Count > 0)
                 {
-                    Log_Write(sync_failures[i].file_path + " was successful. Removing from failure list.");
-                    sync_failures.RemoveAt(i--); // the next entry moves into this index
-                    if (sync_failures.Count == 0)
-                        errorsToolStripMenuItem.Visible = false;
-                    else
-                        errorsToolStripMenuItem.Text = sync_failures.Count + " errors";
+                    // The new watermark is the time the scan started, so a file edited while this
+                    // tick ran is seen again. The next tick ignores files whose write and creation
+                    // times are both older.
+                    lastModifiedTime = scan_started;
+                    WriteINI("settings", "lastModifiedTime", lastModifiedTime.ToString(), SyncSettingsINI);
+                    Log_Write("Last sync time: " + lastModifiedTime.ToString());
+                    lastSyncTimeToolStripMenuItem.Text = "Last sync time: " + lastModifiedTime.ToString();
 
-                    Save_Failures_To_Json();
+                    // Lets the next tick upload each bulk folder again.
+                    already_uploaded_text_functions = false;
+                    already_uploaded_macros = false;
+                    already_uploaded_notes = false;
+
+                    updated_files_for_this_loop.Clear();
                 }
-                failure_files_synced_count++;
             }
-
-            // Only successes from the scan reach this list. A retry that succeeds does not move
-            // the watermark by itself.
-            if (updated_files_for_this_loop.Count > 0)
+            catch (Exception x)
             {
-                // The new watermark is the time the tick ended. The next tick ignores files whose
-                // write and creation times are both older.
-                lastModifiedTime = DateTime.Now;
-                WriteINI("settings", "lastModifiedTime", lastModifiedTime.ToString(), SyncSettingsINI);
-                Log_Write("Last sync time: " + lastModifiedTime.ToString());
-                lastSyncTimeToolStripMenuItem.Text = "Last sync time: " + lastModifiedTime.ToString();
-
-                // Lets the next tick upload each bulk folder again.
-                already_uploaded_text_functions = false;
-                already_uploaded_macros = false;
-                already_uploaded_notes = false;
-
-                updated_files_for_this_loop.Clear();
+                Log_Write("Error while syncing. " + x.Message);
             }
-
-            looping_now = false;
+            finally
+            {
+                looping_now = false;
+            }
 
         }
 
@@ -1026,7 +1041,7 @@ namespace WelveTix
                     string adjusted_filename = filePath.Replace(WorkPath + "\\", "");
                     adjusted_filename = adjusted_filename.Replace("\\", "__");
 
-                    string file_response = HttpUploadFile("https://belnoto.example/u/data/upload/file.php?adjusted_filename=" + adjusted_filename, filePath, "file", "text/plain", post_fields);
+                    string file_response = HttpUploadFile("https://belnoto.example/u/data/upload/file.php?adjusted_filename=" + Uri.EscapeDataString(adjusted_filename), filePath, "file", "text/plain", post_fields);
                     Log_Write(file_response);
                     // Only an exact "success" reply counts toward the per-loop upload count.
                     // Anything else, including error text from HttpUploadFile, is recorded as a
@@ -1098,8 +1113,9 @@ namespace WelveTix
         }
 
         /// <summary>
-        /// Finds inventory copies whose real file is gone by turning "__" back into path
-        /// separators; macros__x.kmcr maps to WorkPath\macros\x.kmcr. For each missing file it
+        /// Finds inventory copies whose real file is gone: every file under WorkPath is flattened
+        /// as the inventory names are, WorkPath\macros\x.kmcr to macros__x.kmcr, and a copy that
+        /// none of those names matches is missing. For each missing file it
         /// sends a delete request with the flattened name, except notes, which are handled by
         /// re-sending the whole notes set. Only the inventory copies are then removed. It runs once
         /// per online minute boundary.
@@ -1115,6 +1131,10 @@ namespace WelveTix
             var searchOption = SearchOption.TopDirectoryOnly;
             searchOption = SearchOption.AllDirectories;
 
+            // A name may hold "__" of its own, so the real files are flattened the same way and
+            // looked up by their inventory names.
+            HashSet<string> real_file_names = new HashSet<string>(Directory.EnumerateFiles(WorkPath, "*.*", searchOption).Select(file_path => file_path.Substring(WorkPath.Length + 1).Replace("\\", "__").Replace("/", "__")), StringComparer.OrdinalIgnoreCase);
+
             foreach (var inventory_file_path in Directory.EnumerateFiles(inventory_dir, "*.*", searchOption))
             {
                 string inventory_filename = Path.GetFileName(inventory_file_path);
@@ -1122,7 +1142,7 @@ namespace WelveTix
                 string real_file_path = inventory_filename.Replace("__", "\\");
 
                 // check to see if the real file exists
-                if (!File.Exists(WorkPath + "\\" + real_file_path))
+                if (!real_file_names.Contains(inventory_filename))
                 {
                     // Inventory files are removed after the enumeration ends, not while the folder
                     // is still being walked.
@@ -1783,15 +1803,16 @@ namespace WelveTix
                 byte[] headerBytes = System.Text.Encoding.UTF8.GetBytes(header);
                 requestStream.Write(headerBytes, 0, headerBytes.Length);
 
-                FileStream fileStream = new FileStream(file, FileMode.Open, FileAccess.Read);
-                byte[] buffer = new byte[4096];
-                int bytesRead = 0;
-                // Streams the file in 4 KB chunks instead of loading it all into memory.
-                while ((bytesRead = fileStream.Read(buffer, 0, buffer.Length)) != 0)
+                using (FileStream fileStream = new FileStream(file, FileMode.Open, FileAccess.Read))
                 {
-                    requestStream.Write(buffer, 0, bytesRead);
+                    byte[] buffer = new byte[4096];
+                    int bytesRead = 0;
+                    // Streams the file in 4 KB chunks instead of loading it all into memory.
+                    while ((bytesRead = fileStream.Read(buffer, 0, buffer.Length)) != 0)
+                    {
+                        requestStream.Write(buffer, 0, bytesRead);
+                    }
                 }
-                fileStream.Close();
 
                 // The trailing "--" marks the end of the multipart body.
                 byte[] trailer = System.Text.Encoding.ASCII.GetBytes("\r\n--" + formDataBoundary + "--\r\n");
@@ -1817,6 +1838,8 @@ namespace WelveTix
                 }
                 finally
                 {
+                    if (wresp != null)
+                        wresp.Close();
                     webRequest = null;
                 }
             }
@@ -1948,7 +1971,8 @@ namespace WelveTix
 
         /// <summary>
         /// Stops the timer so that no tick uploads while the sync dialog is open. Afterwards the
-        /// timer is restarted only if background sync was enabled.
+        /// timer is restarted only if background sync was enabled. The dialog starts with
+        /// suggested_machine selected when its list holds it.
         /// </summary>
         public void Sync_This_Device(string suggested_machine = "")
         {
@@ -1956,7 +1980,7 @@ namespace WelveTix
             Log_Write("Sync this device window opening. Stopping timer.");
             string bkup_folder = WorkPath + "\\sync\\backup";
 
-            frmSyncThisDevice frm = new frmSyncThisDevice(this);
+            frmSyncThisDevice frm = new frmSyncThisDevice(this, suggested_machine);
             frm.ShowDialog();
 
             Log_Write("Sync this device window has closed. Starting timer.");

@@ -15,10 +15,11 @@ namespace WelveTix
         private frmMain frmMain_instance;
         private string selected_machine_id = "";
 
-        public frmSyncThisDevice(frmMain parent)
+        public frmSyncThisDevice(frmMain parent, string suggested_machine = "")
         {
             InitializeComponent();
             frmMain_instance = parent;
+            selected_machine_id = suggested_machine;
         }
 
         private void btnSyncThisDevice_Click(object sender, EventArgs e)
@@ -481,7 +482,7 @@ namespace WelveTix
         private void AppendStatus(string the_text)
         {
             // DoEvents lets the labels repaint while the downloads block the UI thread.
-            txtStatus.Text += the_text;
+            txtStatus.Text += the_text + Environment.NewLine;
             lblStatus.Text = the_text;
             Application.DoEvents();
         }
@@ -560,9 +561,9 @@ namespace WelveTix
             }
             else 
             {
-                // Selecting the first entry means a machine is always chosen when the button is
-                // enabled.
-                lstPreviouslySyncedMachine.SelectedIndex = 0;
+                // The suggested machine is selected, else the first entry, so a machine is always
+                // chosen when the button is enabled.
+                lstPreviouslySyncedMachine.SelectedIndex = Math.Max(0, lstPreviouslySyncedMachine.Items.IndexOf(selected_machine_id));
             }
         }
     }

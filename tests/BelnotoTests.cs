@@ -36,7 +36,7 @@ public class BelnotoTests : IDisposable
     }
 
     [Fact]
-    public void Opening_loads_every_tab_from_the_files()
+    public void Opening_loads_every_tab_from_the_files_and_the_only_location_can_be_removed()
     {
         File.WriteAllText(work + "/options.ini", "[options]\r\nsearch_url=https://find.example/?q=%belnoto_entry%\r\nshow_keyboard_help=0\r\nwhen_pressing_shift=0\r\nautocomplete_char_limit=40\r\nskin=Blue\r\nalways_center_belnoto=0\r\n[hotkey]\r\nhotkey=F5\r\nhotkey_ascii_code=116\r\nhotkey_ctrl=1\r\nhotkey_alt=1\r\n[quicktab]\r\nhotkey_plus_hotkey=6\r\n");
         Directory.CreateDirectory(work + "/skins/Blue");
@@ -67,6 +67,10 @@ public class BelnotoTests : IDisposable
             Assert.True(Ui.Get<CheckBox>(options, "chkSearchTopLevelFolders").Checked);
             Assert.Equal(6, Ui.Get<ComboBox>(options, "cmbQuickTab").SelectedIndex);
             Assert.Contains("30 days remaining", Ui.Get<Label>(options, "lblTrialClickToUpgrade").Text);
+
+            Ui.Call(options, "cmdRemoveAutoIndex_Click");
+            Assert.Empty(autoindex.Items);
+            Assert.Equal("", Ini("locations", "item1-path", "autoindex\\indexoptions.ini"));
         }
     }
 

@@ -650,6 +650,7 @@ namespace Belnoto
 			if (chkShowKeyboardHelp.Checked)
 			{
 				Globals.WriteINI("options", "show_keyboard_help", "1", Globals.OptionsINI);
+				Globals.show_keyboard_help = 1;
 			}
 			else
 			{
@@ -1005,7 +1006,8 @@ namespace Belnoto
 			{
 				autoindex_entries.RemoveAt(lstAutoIndex.SelectedIndex);
 				lstAutoIndex.Items.RemoveAt(lstAutoIndex.SelectedIndex);
-				lstAutoIndex.SelectedIndex = 0;
+				if (lstAutoIndex.Items.Count > 0)
+					lstAutoIndex.SelectedIndex = 0;
 				SaveAutoIndexSettings();
 			}
 		}
@@ -1760,7 +1762,8 @@ namespace Belnoto
 							try
 							{
 								regkey.SetValue("Belnoto5_sync", Globals.InstallDir + "\\Welvetix.exe");
-								System.Diagnostics.Process.Start(Globals.InstallDir + "\\Welvetix.exe");
+								if (System.Diagnostics.Process.GetProcessesByName("Welvetix").Length == 0)
+									System.Diagnostics.Process.Start(Globals.InstallDir + "\\Welvetix.exe");
 								return;
 							}
 							catch

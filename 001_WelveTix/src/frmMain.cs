@@ -114,7 +114,7 @@ namespace WelveTix
         /// <summary>
         /// Stops a tick from running inside another. The WinForms timer ticks on the UI thread, but
         /// ShowDialog runs a nested message loop, so a new tick can arrive while an earlier one
-        /// waits on a modal dialog. Every return path of the tick must set this back to false.
+        /// waits on a modal dialog. The tick's finally block sets it back to false on every path.
         /// </summary>
         public bool looping_now = false;
         /// <summary>
@@ -577,10 +577,7 @@ namespace WelveTix
                             frm.label1.Text = "You do not have the necessary license to run WelveTix on this machine. However, you can still download the settings from a previously synced machine to this one.";
                             frm.ShowDialog();
 
-                            // Resets the guard before returning so the form is not left marked as
-                            // mid-tick.
                             this.Close();
-                            looping_now = false;
                             return;
                         }
                         else if (response == "true")
@@ -593,7 +590,6 @@ namespace WelveTix
                         // Scanning starts on the next tick, which then takes the online branch at the
                         // boundary.
                         retry_internet_connection_count++;
-                        looping_now = false;
                         return;
                     }
                     else
@@ -609,7 +605,6 @@ namespace WelveTix
                 {
                     if (!connected_to_internet)
                     {
-                        looping_now = false;
                         return;
                     }
                     else
@@ -619,7 +614,6 @@ namespace WelveTix
                         if (sync_count_this_minute > max_number_of_times_to_sync_per_minute)
                         {
                             Log_Write("Maximum number of syncs per minute exceeded: " + max_number_of_times_to_sync_per_minute + ". Waiting until next minute...");
-                            looping_now = false;
                             return;
                         }
                     }
@@ -638,7 +632,6 @@ namespace WelveTix
                     if (sync_count_this_hour > max_number_of_times_to_sync_per_hour)
                     {
                         Log_Write("Maximum number of syncs per hour exceeded: " + max_number_of_times_to_sync_per_hour + ". Waiting until next hour...");
-                        looping_now = false;
                         return;
                     }
                 }
@@ -661,7 +654,6 @@ namespace WelveTix
                     if (number_of_uploads_for_this_loop >= max_number_of_file_uploads_per_loop)
                     {
                         Log_Write("Maximum number of uploads per loop exceeded: " + number_of_uploads_for_this_loop + ".");
-                        looping_now = false;
                         return;
                     }
 

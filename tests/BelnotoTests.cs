@@ -54,7 +54,7 @@ public class BelnotoTests : IDisposable
             Assert.Equal(0, Ui.Get<ComboBox>(options, "cmbShift").SelectedIndex);
             Assert.Equal("40", Ui.Get<TextBox>(options, "txtAutocompleteLimit").Text);
             Assert.Equal("F5", Ui.Get<TextBox>(options, "txtHotkey").Text);
-            Assert.Equal(5, Ui.Get<ComboBox>(options, "chkModifiers").SelectedIndex);
+            Assert.Equal(5, Ui.Get<ComboBox>(options, "cmbModifiers").SelectedIndex);
             Assert.Equal("Blue", Ui.Get<ListBox>(options, "lstSkins").SelectedItem);
             Assert.True(Ui.Get<RadioButton>(options, "rdoSkinRememberPosition").Checked);
             Assert.Equal("25", Ui.Get<TextBox>(options, "txtRefreshInterval").Text);
@@ -147,18 +147,18 @@ public class BelnotoTests : IDisposable
         using (new Ui())
         {
             frmOptions options = Open();
-            Ui.Call(options, "button1_Click");
+            Ui.Call(options, "btnViewAutocomplete_Click");
             frmOptions_Extra2 list = Application.OpenForms.OfType<frmOptions_Extra2>().Single();
             Assert.False(options.Enabled);
             Assert.Equal(new object[] { "notepad", "calc" }, list.lstItems.Items.Cast<object>());
             list.Close();
             Assert.True(options.Enabled);
-            Ui.Call(options, "button4_Click");
+            Ui.Call(options, "btnViewHistory_Click");
             list = Application.OpenForms.OfType<frmOptions_Extra2>().Single();
             Assert.Equal(3, list.lstItems.Items.Count);
             list.Close();
 
-            Ui.Call(options, "button2_Click");
+            Ui.Call(options, "btnClearAutocomplete_Click");
             Ui.Call(options, "btnClearHistory_Click");
             Assert.Empty(Globals.autocomplete_list);
             Assert.Empty(Globals.History_List);
@@ -176,7 +176,7 @@ public class BelnotoTests : IDisposable
             frmMain main = Ui.Get<frmMain>(options, "frmMain_instance");
             Assert.Equal(0u, main.hotkey_key);
             Ui.Call(options, "txtHotkey_KeyDown", Ui.Get<TextBox>(options, "txtHotkey"), new KeyEventArgs(Keys.F8));
-            Ui.Get<ComboBox>(options, "chkModifiers").SelectedIndex = 6;
+            Ui.Get<ComboBox>(options, "cmbModifiers").SelectedIndex = 6;
             options.Close();
             Assert.Equal("F8", Ini("hotkey", "hotkey"));
             Assert.Equal("119", Ini("hotkey", "hotkey_ascii_code"));

@@ -32,10 +32,10 @@ namespace Belnoto
 			this.edit_settings_2 = new System.Windows.Forms.Label();
 			this.edit_settings_1 = new System.Windows.Forms.Label();
 			this.btnClearHistory = new System.Windows.Forms.Button();
-			this.button4 = new System.Windows.Forms.Button();
+			this.btnViewHistory = new System.Windows.Forms.Button();
 			this.label5 = new System.Windows.Forms.Label();
 			this.btnClearAutocomplete = new System.Windows.Forms.Button();
-			this.button1 = new System.Windows.Forms.Button();
+			this.btnViewAutocomplete = new System.Windows.Forms.Button();
 			this.label3 = new System.Windows.Forms.Label();
 			this.txtAutocompleteLimit = new System.Windows.Forms.TextBox();
 			this.label2 = new System.Windows.Forms.Label();
@@ -46,13 +46,13 @@ namespace Belnoto
 			this.tabPage2 = new System.Windows.Forms.TabPage();
 			this.txtHotkey = new System.Windows.Forms.TextBox();
 			this.label7 = new System.Windows.Forms.Label();
-			this.chkModifiers = new System.Windows.Forms.ComboBox();
+			this.cmbModifiers = new System.Windows.Forms.ComboBox();
 			this.label6 = new System.Windows.Forms.Label();
 			this.label4 = new System.Windows.Forms.Label();
 			this.tabPage3 = new System.Windows.Forms.TabPage();
 			this.rdoSkinRememberPosition = new System.Windows.Forms.RadioButton();
 			this.rdoSkinAlwaysCenter = new System.Windows.Forms.RadioButton();
-			this.button2 = new System.Windows.Forms.Button();
+			this.btnGetMoreSkins = new System.Windows.Forms.Button();
 			this.btnRemoveSkin = new System.Windows.Forms.Button();
 			this.btnMakeDefaultSkin = new System.Windows.Forms.Button();
 			this.label8 = new System.Windows.Forms.Label();
@@ -97,7 +97,7 @@ namespace Belnoto
 			this.lstQuickTab = new System.Windows.Forms.ListBox();
 			this.lblQuickTabSummary = new System.Windows.Forms.Label();
 			this.tabPage6 = new System.Windows.Forms.TabPage();
-			this.button3 = new System.Windows.Forms.Button();
+			this.btnCopyLicense = new System.Windows.Forms.Button();
 			this.btnActivateLicense = new System.Windows.Forms.Button();
 			this.label21 = new System.Windows.Forms.Label();
 			this.txtActivatedLicense = new System.Windows.Forms.TextBox();
@@ -156,10 +156,10 @@ namespace Belnoto
 			this.tabPage1.Controls.Add(this.edit_settings_2);
 			this.tabPage1.Controls.Add(this.edit_settings_1);
 			this.tabPage1.Controls.Add(this.btnClearHistory);
-			this.tabPage1.Controls.Add(this.button4);
+			this.tabPage1.Controls.Add(this.btnViewHistory);
 			this.tabPage1.Controls.Add(this.label5);
 			this.tabPage1.Controls.Add(this.btnClearAutocomplete);
-			this.tabPage1.Controls.Add(this.button1);
+			this.tabPage1.Controls.Add(this.btnViewAutocomplete);
 			this.tabPage1.Controls.Add(this.label3);
 			this.tabPage1.Controls.Add(this.txtAutocompleteLimit);
 			this.tabPage1.Controls.Add(this.label2);
@@ -328,16 +328,16 @@ namespace Belnoto
 			this.btnClearHistory.UseVisualStyleBackColor = true;
 			this.btnClearHistory.Click += new System.EventHandler(this.btnClearHistory_Click);
 			// 
-			// button4
+			// btnViewHistory
 			// 
-			this.button4.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.button4.Location = new System.Drawing.Point(347, 416);
-			this.button4.Name = "button4";
-			this.button4.Size = new System.Drawing.Size(101, 27);
-			this.button4.TabIndex = 24;
-			this.button4.Text = "View items";
-			this.button4.UseVisualStyleBackColor = true;
-			this.button4.Click += new System.EventHandler(this.button4_Click);
+			this.btnViewHistory.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.btnViewHistory.Location = new System.Drawing.Point(347, 416);
+			this.btnViewHistory.Name = "btnViewHistory";
+			this.btnViewHistory.Size = new System.Drawing.Size(101, 27);
+			this.btnViewHistory.TabIndex = 24;
+			this.btnViewHistory.Text = "View items";
+			this.btnViewHistory.UseVisualStyleBackColor = true;
+			this.btnViewHistory.Click += new System.EventHandler(this.btnViewHistory_Click);
 			// 
 			// label5
 			// 
@@ -358,18 +358,18 @@ namespace Belnoto
 			this.btnClearAutocomplete.TabIndex = 20;
 			this.btnClearAutocomplete.Text = "Clear list";
 			this.btnClearAutocomplete.UseVisualStyleBackColor = true;
-			this.btnClearAutocomplete.Click += new System.EventHandler(this.button2_Click);
+			this.btnClearAutocomplete.Click += new System.EventHandler(this.btnClearAutocomplete_Click);
 			// 
-			// button1
+			// btnViewAutocomplete
 			// 
-			this.button1.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.button1.Location = new System.Drawing.Point(347, 376);
-			this.button1.Name = "button1";
-			this.button1.Size = new System.Drawing.Size(101, 27);
-			this.button1.TabIndex = 19;
-			this.button1.Text = "View items";
-			this.button1.UseVisualStyleBackColor = true;
-			this.button1.Click += new System.EventHandler(this.button1_Click);
+			this.btnViewAutocomplete.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.btnViewAutocomplete.Location = new System.Drawing.Point(347, 376);
+			this.btnViewAutocomplete.Name = "btnViewAutocomplete";
+			this.btnViewAutocomplete.Size = new System.Drawing.Size(101, 27);
+			this.btnViewAutocomplete.TabIndex = 19;
+			this.btnViewAutocomplete.Text = "View items";
+			this.btnViewAutocomplete.UseVisualStyleBackColor = true;
+			this.btnViewAutocomplete.Click += new System.EventHandler(this.btnViewAutocomplete_Click);
 			// 
 			// label3
 			// 
@@ -454,7 +454,7 @@ namespace Belnoto
 			// 
 			this.tabPage2.Controls.Add(this.txtHotkey);
 			this.tabPage2.Controls.Add(this.label7);
-			this.tabPage2.Controls.Add(this.chkModifiers);
+			this.tabPage2.Controls.Add(this.cmbModifiers);
 			this.tabPage2.Controls.Add(this.label6);
 			this.tabPage2.Controls.Add(this.label4);
 			this.tabPage2.Location = new System.Drawing.Point(4, 24);
@@ -485,16 +485,16 @@ namespace Belnoto
 			this.label7.TabIndex = 6;
 			this.label7.Text = "Hotkey:";
 			// 
-			// chkModifiers
+			// cmbModifiers
 			// 
-			this.chkModifiers.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			this.chkModifiers.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.chkModifiers.FormattingEnabled = true;
-			this.chkModifiers.Location = new System.Drawing.Point(82, 227);
-			this.chkModifiers.Name = "chkModifiers";
-			this.chkModifiers.Size = new System.Drawing.Size(177, 23);
-			this.chkModifiers.TabIndex = 5;
-			this.chkModifiers.SelectedIndexChanged += new System.EventHandler(this.chkModifiers_SelectedIndexChanged);
+			this.cmbModifiers.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.cmbModifiers.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.cmbModifiers.FormattingEnabled = true;
+			this.cmbModifiers.Location = new System.Drawing.Point(82, 227);
+			this.cmbModifiers.Name = "cmbModifiers";
+			this.cmbModifiers.Size = new System.Drawing.Size(177, 23);
+			this.cmbModifiers.TabIndex = 5;
+			this.cmbModifiers.SelectedIndexChanged += new System.EventHandler(this.cmbModifiers_SelectedIndexChanged);
 			// 
 			// label6
 			// 
@@ -519,7 +519,7 @@ namespace Belnoto
 			// 
 			this.tabPage3.Controls.Add(this.rdoSkinRememberPosition);
 			this.tabPage3.Controls.Add(this.rdoSkinAlwaysCenter);
-			this.tabPage3.Controls.Add(this.button2);
+			this.tabPage3.Controls.Add(this.btnGetMoreSkins);
 			this.tabPage3.Controls.Add(this.btnRemoveSkin);
 			this.tabPage3.Controls.Add(this.btnMakeDefaultSkin);
 			this.tabPage3.Controls.Add(this.label8);
@@ -558,16 +558,16 @@ namespace Belnoto
 			this.rdoSkinAlwaysCenter.UseVisualStyleBackColor = true;
 			this.rdoSkinAlwaysCenter.CheckedChanged += new System.EventHandler(this.rdoSkinAlwaysCenter_CheckedChanged);
 			// 
-			// button2
+			// btnGetMoreSkins
 			// 
-			this.button2.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.button2.Location = new System.Drawing.Point(406, 175);
-			this.button2.Name = "button2";
-			this.button2.Size = new System.Drawing.Size(154, 33);
-			this.button2.TabIndex = 5;
-			this.button2.Text = "Get more skins";
-			this.button2.UseVisualStyleBackColor = true;
-			this.button2.Click += new System.EventHandler(this.button2_Click_1);
+			this.btnGetMoreSkins.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.btnGetMoreSkins.Location = new System.Drawing.Point(406, 175);
+			this.btnGetMoreSkins.Name = "btnGetMoreSkins";
+			this.btnGetMoreSkins.Size = new System.Drawing.Size(154, 33);
+			this.btnGetMoreSkins.TabIndex = 5;
+			this.btnGetMoreSkins.Text = "Get more skins";
+			this.btnGetMoreSkins.UseVisualStyleBackColor = true;
+			this.btnGetMoreSkins.Click += new System.EventHandler(this.btnGetMoreSkins_Click);
 			// 
 			// btnRemoveSkin
 			// 
@@ -689,7 +689,7 @@ namespace Belnoto
 			this.lblFileTypeHelp.TabIndex = 12;
 			this.lblFileTypeHelp.Text = "?";
 			this.lblFileTypeHelp.Visible = false;
-			this.lblFileTypeHelp.Click += new System.EventHandler(this.label12_Click);
+			this.lblFileTypeHelp.Click += new System.EventHandler(this.lblFileTypeHelp_Click);
 			// 
 			// txtFileTypes
 			// 
@@ -1068,7 +1068,7 @@ namespace Belnoto
 			// 
 			// tabPage6
 			// 
-			this.tabPage6.Controls.Add(this.button3);
+			this.tabPage6.Controls.Add(this.btnCopyLicense);
 			this.tabPage6.Controls.Add(this.btnActivateLicense);
 			this.tabPage6.Controls.Add(this.label21);
 			this.tabPage6.Controls.Add(this.txtActivatedLicense);
@@ -1083,16 +1083,16 @@ namespace Belnoto
 			this.tabPage6.Text = "License";
 			this.tabPage6.UseVisualStyleBackColor = true;
 			// 
-			// button3
+			// btnCopyLicense
 			// 
-			this.button3.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-			this.button3.Location = new System.Drawing.Point(373, 237);
-			this.button3.Name = "button3";
-			this.button3.Size = new System.Drawing.Size(193, 33);
-			this.button3.TabIndex = 6;
-			this.button3.Text = "Copy license text above";
-			this.button3.UseVisualStyleBackColor = true;
-			this.button3.Click += new System.EventHandler(this.button3_Click_1);
+			this.btnCopyLicense.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.btnCopyLicense.Location = new System.Drawing.Point(373, 237);
+			this.btnCopyLicense.Name = "btnCopyLicense";
+			this.btnCopyLicense.Size = new System.Drawing.Size(193, 33);
+			this.btnCopyLicense.TabIndex = 6;
+			this.btnCopyLicense.Text = "Copy license text above";
+			this.btnCopyLicense.UseVisualStyleBackColor = true;
+			this.btnCopyLicense.Click += new System.EventHandler(this.btnCopyLicense_Click);
 			// 
 			// btnActivateLicense
 			// 
@@ -1275,14 +1275,14 @@ namespace Belnoto
 		private System.Windows.Forms.Button btnClose;
 		public System.Windows.Forms.Label edit_settings_2;
 		public System.Windows.Forms.Label edit_settings_1;
-		private System.Windows.Forms.Button button4;
-		private System.Windows.Forms.Button button1;
+		private System.Windows.Forms.Button btnViewHistory;
+		private System.Windows.Forms.Button btnViewAutocomplete;
 		private System.Windows.Forms.TextBox txtHotkey;
 		private System.Windows.Forms.Label label7;
-		private System.Windows.Forms.ComboBox chkModifiers;
+		private System.Windows.Forms.ComboBox cmbModifiers;
 		private System.Windows.Forms.Label label6;
 		private System.Windows.Forms.Label label4;
-		private System.Windows.Forms.Button button2;
+		private System.Windows.Forms.Button btnGetMoreSkins;
 		private System.Windows.Forms.Button btnRemoveSkin;
 		private System.Windows.Forms.Button btnMakeDefaultSkin;
 		private System.Windows.Forms.Label label8;
@@ -1343,7 +1343,7 @@ namespace Belnoto
 		private System.Windows.Forms.Button btnUpgradeToBelnotoPro;
 		private System.Windows.Forms.Label label12;
 		private System.Windows.Forms.TextBox txtCurrentLicense;
-		private System.Windows.Forms.Button button3;
+		private System.Windows.Forms.Button btnCopyLicense;
 		private System.Windows.Forms.TabPage tabPage8;
 		private System.Windows.Forms.Label lblSync;
 		private System.Windows.Forms.Button btnUpgradeToUseSync;

@@ -162,14 +162,14 @@ namespace Belnoto
 
 			txtAutocompleteLimit.Text = Globals.ReadINI("options", "autocomplete_char_limit", Globals.OptionsINI);
 
-			chkModifiers.Items.Add("None");
-			chkModifiers.Items.Add("Shift +");
-			chkModifiers.Items.Add("Ctrl +");
-			chkModifiers.Items.Add("Alt +");
-			chkModifiers.Items.Add("Windows key +");
-			chkModifiers.Items.Add("Ctrl + Alt +");
-			chkModifiers.Items.Add("Shift + Ctrl +");
-			chkModifiers.Items.Add("Shift + Alt +");
+			cmbModifiers.Items.Add("None");
+			cmbModifiers.Items.Add("Shift +");
+			cmbModifiers.Items.Add("Ctrl +");
+			cmbModifiers.Items.Add("Alt +");
+			cmbModifiers.Items.Add("Windows key +");
+			cmbModifiers.Items.Add("Ctrl + Alt +");
+			cmbModifiers.Items.Add("Shift + Ctrl +");
+			cmbModifiers.Items.Add("Shift + Alt +");
 			int hotkeyctrl = Globals.ReadIntFromINI("hotkey", "hotkey_ctrl", Globals.OptionsINI, 0);
 			int hotkeyalt = Globals.ReadIntFromINI("hotkey", "hotkey_alt", Globals.OptionsINI, 0);
 			int hotkeyshift = Globals.ReadIntFromINI("hotkey", "hotkey_shift", Globals.OptionsINI, 0);
@@ -177,39 +177,39 @@ namespace Belnoto
 
 			if(hotkeyshift == 0 && hotkeyctrl == 0 && hotkeyalt == 0 && hotkeywindows == 0)
 			{
-				chkModifiers.SelectedIndex = 0;
+				cmbModifiers.SelectedIndex = 0;
 			}
 			else if (hotkeyshift == 1 && hotkeyctrl == 0 && hotkeyalt == 0 && hotkeywindows == 0)
 			{
-				chkModifiers.SelectedIndex = 1;
+				cmbModifiers.SelectedIndex = 1;
 			}
 			else if (hotkeyshift == 0 && hotkeyctrl == 1 && hotkeyalt == 0 && hotkeywindows == 0)
 			{
-				chkModifiers.SelectedIndex = 2;
+				cmbModifiers.SelectedIndex = 2;
 			}
 			else if (hotkeyshift == 0 && hotkeyctrl == 0 && hotkeyalt == 1 && hotkeywindows == 0)
 			{
-				chkModifiers.SelectedIndex = 3;
+				cmbModifiers.SelectedIndex = 3;
 			}
 			else if (hotkeyshift == 0 && hotkeyctrl == 0 && hotkeyalt == 0 && hotkeywindows == 1)
 			{
-				chkModifiers.SelectedIndex = 4;
+				cmbModifiers.SelectedIndex = 4;
 			}
 			else if (hotkeyshift == 0 && hotkeyctrl == 1 && hotkeyalt == 1 && hotkeywindows == 0)
 			{
-				chkModifiers.SelectedIndex = 5;
+				cmbModifiers.SelectedIndex = 5;
 			}
 			else if (hotkeyshift == 1 && hotkeyctrl == 1 && hotkeyalt == 0 && hotkeywindows == 0)
 			{
-				chkModifiers.SelectedIndex = 6;
+				cmbModifiers.SelectedIndex = 6;
 			}
 			else if (hotkeyshift == 1 && hotkeyctrl == 0 && hotkeyalt == 1 && hotkeywindows == 0)
 			{
-				chkModifiers.SelectedIndex = 7;
+				cmbModifiers.SelectedIndex = 7;
 			}
 			else
 			{
-				chkModifiers.SelectedIndex = 0;
+				cmbModifiers.SelectedIndex = 0;
 			}
 			txtHotkey.Text = Globals.ReadINI("hotkey", "hotkey", Globals.OptionsINI);
 			txtHotkey.Tag = Globals.ReadINI("hotkey", "hotkey_ascii_code", Globals.OptionsINI);
@@ -305,7 +305,7 @@ namespace Belnoto
 				new_entry.autoindex_folder = path;
 				new_entry.autoindex_indexondemand = index_on_demand;
 				new_entry.autoindex_subfolders = subfolders;
-				new_entry.autoindex_toplevelfolders  = toplevelfolders  ;
+				new_entry.autoindex_toplevelfolders = toplevelfolders;
 				new_entry.autoindex_filetypes = filetypes;
 				autoindex_entries.Add(new_entry);
 				if (Globals.ReadIntFromINI("locations", "item" + i + "-checked", autoindex_file, 1) == 1)
@@ -319,7 +319,7 @@ namespace Belnoto
 				path = Globals.ReadINI("locations", "item1-path", autoindex_file);
 				if (autoindex_entries[0].autoindex_indexondemand == 1)
 				{
-					chkIndexOnDemand .Checked = true;
+					chkIndexOnDemand.Checked = true;
 				}
 				else
 				{
@@ -451,27 +451,27 @@ namespace Belnoto
 			}
 			else if (type == 2)//windows explorer
 			{
-				frmOptions_Extra frmOptions_Extra_instance2 = new frmOptions_Extra(this, this.frmMain_instance);
+				frmOptions_Extra frmOptions_Extra_instance = new frmOptions_Extra(this, this.frmMain_instance);
 				this.Enabled = false;
-				frmOptions_Extra_instance2.option_referencing = 2;
-				frmOptions_Extra_instance2.label1.Text = "Please specify the path to your file explorer. Normally this will be an .exe file:";
-				frmOptions_Extra_instance2.txtTarget.Text = Globals.ReadINI("options", "custom_explorer_path", Globals.OptionsINI);
+				frmOptions_Extra_instance.option_referencing = 2;
+				frmOptions_Extra_instance.label1.Text = "Please specify the path to your file explorer. Normally this will be an .exe file:";
+				frmOptions_Extra_instance.txtTarget.Text = Globals.ReadINI("options", "custom_explorer_path", Globals.OptionsINI);
 				string custom_explorer_prefix = Globals.ReadINI("options", "custom_explorer_prefix", Globals.OptionsINI);
 				string custom_explorer_suffix = Globals.ReadINI("options", "custom_explorer_suffix", Globals.OptionsINI);
 				if (custom_explorer_prefix.Length > 0 || custom_explorer_suffix.Length > 0)
 				{
-					frmOptions_Extra_instance2.txtPrefix.Text = custom_explorer_prefix;
-					frmOptions_Extra_instance2.txtSuffix.Text = custom_explorer_suffix;
+					frmOptions_Extra_instance.txtPrefix.Text = custom_explorer_prefix;
+					frmOptions_Extra_instance.txtSuffix.Text = custom_explorer_suffix;
 				}
-				frmOptions_Extra_instance2.ShowDialog();
+				frmOptions_Extra_instance.ShowDialog();
 			}
 			else if (type == 3)//user command
 			{
-				frmOptions_Extra frmOptions_Extra_instance3 = new frmOptions_Extra(this, this.frmMain_instance);
+				frmOptions_Extra frmOptions_Extra_instance = new frmOptions_Extra(this, this.frmMain_instance);
 				this.Enabled = false;
-				frmOptions_Extra_instance3.option_referencing = 3;
-				frmOptions_Extra_instance3.label1.Text = "Please specify the location of the program or script you want to run. Normally this will be an .exe file or .bat file:";
-				frmOptions_Extra_instance3.ShowDialog();
+				frmOptions_Extra_instance.option_referencing = 3;
+				frmOptions_Extra_instance.label1.Text = "Please specify the location of the program or script you want to run. Normally this will be an .exe file or .bat file:";
+				frmOptions_Extra_instance.ShowDialog();
 			}
 		}
 		private void edit_settings_1_Click(object sender, EventArgs e)
@@ -503,7 +503,7 @@ namespace Belnoto
 			LoadExtraOptions(3);
 		}
 
-		private void button1_Click(object sender, EventArgs e)
+		private void btnViewAutocomplete_Click(object sender, EventArgs e)
 		{
 			frmOptions_Extra2 frmOptions_Extra2_instance = new frmOptions_Extra2(this);
 			this.Enabled = false;
@@ -511,14 +511,14 @@ namespace Belnoto
 			frmOptions_Extra2_instance.Show();
 		}
 
-		private void button4_Click(object sender, EventArgs e)
+		private void btnViewHistory_Click(object sender, EventArgs e)
 		{
 			frmOptions_Extra2 frmOptions_Extra2_instance = new frmOptions_Extra2(this);
 			this.Enabled = false;
 			frmOptions_Extra2_instance.Text = "Items in history";
 			frmOptions_Extra2_instance.Show();
 		}
-		private void button2_Click(object sender, EventArgs e)
+		private void btnClearAutocomplete_Click(object sender, EventArgs e)
 		{
 			if (MessageBox.Show("Are you sure you want to clear the autocomplete list?", "Belnoto", MessageBoxButtons.YesNo) == DialogResult.Yes)
 			{
@@ -583,7 +583,7 @@ namespace Belnoto
 								{
 									try
 									{
-										regkey.SetValue("Belnoto5", System.Windows.Forms.Application.ExecutablePath.ToString());
+										regkey.SetValue("Belnoto5", System.Windows.Forms.Application.ExecutablePath);
 									}
 									catch
 									{
@@ -668,56 +668,56 @@ namespace Belnoto
 			Globals.WriteINI("options", "autocomplete_char_limit", txtAutocompleteLimit.Text, Globals.OptionsINI);
 			if (hotkey_modified)
 			{
-				if (chkModifiers.SelectedIndex == 0)
+				if (cmbModifiers.SelectedIndex == 0)
 				{
 					Globals.WriteINI("hotkey", "hotkey_ctrl", "0", Globals.OptionsINI);
 					Globals.WriteINI("hotkey", "hotkey_alt", "0", Globals.OptionsINI);
 					Globals.WriteINI("hotkey", "hotkey_shift", "0", Globals.OptionsINI);
 					Globals.WriteINI("hotkey", "hotkey_windows", "0", Globals.OptionsINI);
 				}
-				else if (chkModifiers.SelectedIndex == 1)
+				else if (cmbModifiers.SelectedIndex == 1)
 				{
 					Globals.WriteINI("hotkey", "hotkey_ctrl", "0", Globals.OptionsINI);
 					Globals.WriteINI("hotkey", "hotkey_alt", "0", Globals.OptionsINI);
 					Globals.WriteINI("hotkey", "hotkey_shift", "1", Globals.OptionsINI);
 					Globals.WriteINI("hotkey", "hotkey_windows", "0", Globals.OptionsINI);
 				}
-				else if (chkModifiers.SelectedIndex == 2)
+				else if (cmbModifiers.SelectedIndex == 2)
 				{
 					Globals.WriteINI("hotkey", "hotkey_ctrl", "1", Globals.OptionsINI);
 					Globals.WriteINI("hotkey", "hotkey_alt", "0", Globals.OptionsINI);
 					Globals.WriteINI("hotkey", "hotkey_shift", "0", Globals.OptionsINI);
 					Globals.WriteINI("hotkey", "hotkey_windows", "0", Globals.OptionsINI);
 				}
-				else if (chkModifiers.SelectedIndex == 3)
+				else if (cmbModifiers.SelectedIndex == 3)
 				{
 					Globals.WriteINI("hotkey", "hotkey_ctrl", "0", Globals.OptionsINI);
 					Globals.WriteINI("hotkey", "hotkey_alt", "1", Globals.OptionsINI);
 					Globals.WriteINI("hotkey", "hotkey_shift", "0", Globals.OptionsINI);
 					Globals.WriteINI("hotkey", "hotkey_windows", "0", Globals.OptionsINI);
 				}
-				else if (chkModifiers.SelectedIndex == 4)
+				else if (cmbModifiers.SelectedIndex == 4)
 				{
 					Globals.WriteINI("hotkey", "hotkey_ctrl", "0", Globals.OptionsINI);
 					Globals.WriteINI("hotkey", "hotkey_alt", "0", Globals.OptionsINI);
 					Globals.WriteINI("hotkey", "hotkey_shift", "0", Globals.OptionsINI);
 					Globals.WriteINI("hotkey", "hotkey_windows", "1", Globals.OptionsINI);
 				}
-				else if (chkModifiers.SelectedIndex == 5)
+				else if (cmbModifiers.SelectedIndex == 5)
 				{
 					Globals.WriteINI("hotkey", "hotkey_ctrl", "1", Globals.OptionsINI);
 					Globals.WriteINI("hotkey", "hotkey_alt", "1", Globals.OptionsINI);
 					Globals.WriteINI("hotkey", "hotkey_shift", "0", Globals.OptionsINI);
 					Globals.WriteINI("hotkey", "hotkey_windows", "0", Globals.OptionsINI);
 				}
-				else if (chkModifiers.SelectedIndex == 6)
+				else if (cmbModifiers.SelectedIndex == 6)
 				{
 					Globals.WriteINI("hotkey", "hotkey_ctrl", "1", Globals.OptionsINI);
 					Globals.WriteINI("hotkey", "hotkey_alt", "0", Globals.OptionsINI);
 					Globals.WriteINI("hotkey", "hotkey_shift", "1", Globals.OptionsINI);
 					Globals.WriteINI("hotkey", "hotkey_windows", "0", Globals.OptionsINI);
 				}
-				else if (chkModifiers.SelectedIndex == 7)
+				else if (cmbModifiers.SelectedIndex == 7)
 				{
 					Globals.WriteINI("hotkey", "hotkey_ctrl", "0", Globals.OptionsINI);
 					Globals.WriteINI("hotkey", "hotkey_alt", "1", Globals.OptionsINI);
@@ -945,11 +945,11 @@ namespace Belnoto
 		{
 			hotkey_modified = true;
 		}
-		private void chkModifiers_SelectedIndexChanged(object sender, EventArgs e)
+		private void cmbModifiers_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			hotkey_modified = true;
 		}
-		private void button2_Click_1(object sender, EventArgs e)
+		private void btnGetMoreSkins_Click(object sender, EventArgs e)
 		{
 			frmMain_instance.RunURL("http://www.launcher.example/plugins/skins");
 		}
@@ -1011,7 +1011,7 @@ namespace Belnoto
 				SaveAutoIndexSettings();
 			}
 		}
-		private void label12_Click(object sender, EventArgs e)
+		private void lblFileTypeHelp_Click(object sender, EventArgs e)
 		{
 			MessageBox.Show("Please type the file types you want Belnoto to index, separated by commas, not including periods." + Environment.NewLine + Environment.NewLine + "Example: doc,jpg,bmp,gif,exe", "Belnoto");
 		}
@@ -1554,7 +1554,7 @@ namespace Belnoto
 			Globals.RunURL(Globals.trial_link_reached_limit);
 		}
 
-		private void button3_Click_1(object sender, EventArgs e)
+		private void btnCopyLicense_Click(object sender, EventArgs e)
 		{
 			this.txtCurrentLicense.SelectionStart = 0;
 			this.txtCurrentLicense.SelectionLength = txtCurrentLicense.Text.Length;

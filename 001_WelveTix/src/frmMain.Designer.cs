@@ -87,7 +87,7 @@ namespace WelveTix
             this.btnHide.TabIndex = 4;
             this.btnHide.Text = "Minimize to System tray";
             this.btnHide.UseVisualStyleBackColor = true;
-            this.btnHide.Click += new System.EventHandler(this.btnClose_Click);
+            this.btnHide.Click += new System.EventHandler(this.btnHide_Click);
             // 
             // btnLog
             // 

@@ -257,8 +257,7 @@ namespace WelveTix
             if (kb5_version < 550)
             {
                 MessageBox.Show("WelveTix requires version 5.5 or higher. Please visit belnoto.example to download the latest version.", "WelveTix");
-                System.Environment
-                    .Exit(0);
+                System.Environment.Exit(0);
                 return;
             }
 
@@ -481,8 +480,7 @@ namespace WelveTix
                 return;
             }
 
-            var searchOption = SearchOption.TopDirectoryOnly;
-            searchOption = SearchOption.AllDirectories;
+            var searchOption = SearchOption.AllDirectories;
             // get a list of all files in all subdirectories
             foreach (var filePath in Directory.EnumerateFiles(path, "*.*", searchOption))
             {
@@ -639,10 +637,9 @@ namespace WelveTix
 
                 // updated for Belnoto v5.5            
 
-                var searchOption = SearchOption.TopDirectoryOnly;
                 // Enumerates every file in every subfolder of WorkPath, including the log, sync and
                 // inventory folders. ProcessFile filters those out by path prefix.
-                searchOption = SearchOption.AllDirectories;
+                var searchOption = SearchOption.AllDirectories;
                 DateTime minModTime = new DateTime();
                 DateTime scan_started = DateTime.Now;
 
@@ -686,11 +683,7 @@ namespace WelveTix
                     // server reply or error. Failures are already recorded inside ProcessFile, so only
                     // successes need handling here.
                     string process_result = ProcessFile(filePath);
-                    if (process_result != "success" && process_result != "skip")
-                    {
-                        // do nothing
-                    }
-                    else if (process_result == "success")
+                    if (process_result == "success")
                     {
                         updated_files_for_this_loop.Add(filePath);
                     }
@@ -1073,10 +1066,10 @@ namespace WelveTix
                 if (File.Exists(inventory_file_path))
                 {
                     // compare file contents
-                    string content1 = File.ReadAllText(inventory_file_path);
-                    string content2 = File.ReadAllText(file_path);
+                    string inventory_content = File.ReadAllText(inventory_file_path);
+                    string file_content = File.ReadAllText(file_path);
 
-                    if (content1 == content2)
+                    if (inventory_content == file_content)
                     {
                         // whoa there. Nothing changed.                            
                         return false;
@@ -1120,8 +1113,7 @@ namespace WelveTix
 
             string inventory_dir = WorkPath + "\\sync\\inventory";
 
-            var searchOption = SearchOption.TopDirectoryOnly;
-            searchOption = SearchOption.AllDirectories;
+            var searchOption = SearchOption.AllDirectories;
 
             // A name may hold "__" of its own, so the real files are flattened the same way and
             // looked up by their inventory names.
@@ -1379,9 +1371,9 @@ namespace WelveTix
             string cur_date = DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString("d2") + DateTime.Now.Day.ToString("d2");
             string log_file = log_path + "welvetix_log_" + cur_date + ".log";
                 
-            DateTime utcTime = DateTime.Now;
+            DateTime now = DateTime.Now;
             string kb_date_format = "HH:mm:ss.fff";
-            string time_string = (System.String)(utcTime.ToString(kb_date_format));
+            string time_string = now.ToString(kb_date_format);
 
             string output_to_log = time_string + "\t\t" + output;
 
@@ -1422,7 +1414,6 @@ namespace WelveTix
         private string UpdateTextFunctions()
         {
             var searchOption = SearchOption.TopDirectoryOnly;
-            searchOption = SearchOption.TopDirectoryOnly;
             List<Text_Function> text_function_collection = new List<Text_Function>();
 
             // get a list of all files in all subdirectories
@@ -1460,7 +1451,6 @@ namespace WelveTix
         {
 
             var searchOption = SearchOption.TopDirectoryOnly;
-            searchOption = SearchOption.TopDirectoryOnly;
             List<Macro> macro_collection = new List<Macro>();
             // get a list of all files in all subdirectories
             foreach (var filePath in Directory.EnumerateFiles(WorkPath + "\\macros", "*.kmcr*", searchOption))
@@ -1509,8 +1499,6 @@ namespace WelveTix
                 Log_Write(report_string);
                 return report_string; 
             }
-            
-            string the_url = "id=" + this_user[0].guid + "&json=" + JSONString;
 
             NameValueCollection post_fields = new NameValueCollection();
             post_fields["id"] = this_user[0].guid;
@@ -1547,8 +1535,6 @@ namespace WelveTix
                 Log_Write(report_string);
                 return report_string;
             }
-                        
-            string the_url = "id=" + this_user[0].guid + "&json=" + JSONString;
 
             NameValueCollection post_fields = new NameValueCollection();
             post_fields["id"] = this_user[0].guid;
@@ -1570,8 +1556,6 @@ namespace WelveTix
         private string UpdateLetterCommands(string JSONFile)
         {
             string JSONString = File.ReadAllText(JSONFile);
-                                                
-            string the_url = "id=" + this_user[0].guid + "&json=" + JSONString;
 
             NameValueCollection post_fields = new NameValueCollection();
             post_fields["id"] = this_user[0].guid;
@@ -1597,7 +1581,6 @@ namespace WelveTix
         {
 
             var searchOption = SearchOption.TopDirectoryOnly;
-            searchOption = SearchOption.TopDirectoryOnly;
             List<Note> note_collection = new List<Note>();
             // get a list of all files in all subdirectories
             foreach (var filePath in Directory.EnumerateFiles(WorkPath + "\\notes", "*.txt*", searchOption))
@@ -1607,7 +1590,7 @@ namespace WelveTix
                                                
                 note.name = Path.GetFileNameWithoutExtension(filePath);
 
-                // look up afferent ini file to get the settings
+                // look up the note's ini file to get the settings
                 string note_ini_path = WorkPath + "\\notes\\" + note.name + ".ini";
 
                 if (!File.Exists(note_ini_path))
@@ -1815,9 +1798,9 @@ namespace WelveTix
                 try
                 {
                     wresp = webRequest.GetResponse();
-                    Stream stream2 = wresp.GetResponseStream();
-                    StreamReader reader2 = new StreamReader(stream2);
-                    return reader2.ReadToEnd();
+                    Stream responseStream = wresp.GetResponseStream();
+                    StreamReader reader = new StreamReader(responseStream);
+                    return reader.ReadToEnd();
                 }
                 catch (Exception ex)
                 {
@@ -1851,7 +1834,7 @@ namespace WelveTix
         /// Wired to btnHide, which the designer also makes the AcceptButton and CancelButton, so
         /// Enter and Escape hide the window as well.
         /// </summary>
-        private void btnClose_Click(object sender, EventArgs e)
+        private void btnHide_Click(object sender, EventArgs e)
         {
             this.Hide();
         }
@@ -1970,7 +1953,6 @@ namespace WelveTix
         {
             this.timer1.Enabled = false;
             Log_Write("Sync this device window opening. Stopping timer.");
-            string bkup_folder = WorkPath + "\\sync\\backup";
 
             frmSyncThisDevice frm = new frmSyncThisDevice(this, suggested_machine);
             frm.ShowDialog();

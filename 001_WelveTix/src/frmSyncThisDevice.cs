@@ -150,8 +150,7 @@ namespace WelveTix
                 {
                     try
                     {
-                        List<Misc_File> items = new List<Misc_File>();
-                        items = JsonConvert.DeserializeObject<List<Misc_File>>(files);
+                        List<Misc_File> items = JsonConvert.DeserializeObject<List<Misc_File>>(files);
 
                         foreach (Misc_File item in items)
                         {
@@ -163,9 +162,9 @@ namespace WelveTix
                             // contain the guid are skipped. For example, "...\<guid>\sub\a.txt"
                             // becomes "\sub\a.txt", which starts with a separator and so can be
                             // appended straight to WorkPath.
-                            int username_pos = file_rel_path.IndexOf(frmMain_instance.this_user[0].guid);
-                            if (username_pos == -1) {continue;}
-                            file_rel_path = file_rel_path.Substring(username_pos + frmMain_instance.this_user[0].guid.Length);
+                            int guid_pos = file_rel_path.IndexOf(frmMain_instance.this_user[0].guid);
+                            if (guid_pos == -1) {continue;}
+                            file_rel_path = file_rel_path.Substring(guid_pos + frmMain_instance.this_user[0].guid.Length);
                             // Entries whose relative path would resolve outside WorkPath are
                             // skipped without any message.
                             if (!IsInsideFolder(frmMain_instance.WorkPath, frmMain_instance.WorkPath + file_rel_path)) {continue;}
@@ -224,7 +223,8 @@ namespace WelveTix
                     }
                     catch
                     {
-                        {MessageBox.Show("WelveTix was unable to parse JSON data for miscellaneous files at https://cloud.example. Please try again later. " + webResp); return;}
+                        MessageBox.Show("WelveTix was unable to parse JSON data for miscellaneous files at https://cloud.example. Please try again later. " + webResp);
+                        return;
                     }
                 }
             }
@@ -243,12 +243,12 @@ namespace WelveTix
                     // method returns before folders.json is touched.
                     try
                     {
-                        List<Folder> items = new List<Folder>();
-                        items = JsonConvert.DeserializeObject<List<Folder>>(folders);
+                        List<Folder> items = JsonConvert.DeserializeObject<List<Folder>>(folders);
                     }
                     catch
                     {
-                        { MessageBox.Show("WelveTix was unable to parse JSON data for folders at https://cloud.example. Please try again later. " + webResp); return; }
+                        MessageBox.Show("WelveTix was unable to parse JSON data for folders at https://cloud.example. Please try again later. " + webResp);
+                        return;
                     }
                 }
 
@@ -272,12 +272,12 @@ namespace WelveTix
                 {
                     try
                     {
-                        List<Keyword> items = new List<Keyword>();
-                        items = JsonConvert.DeserializeObject<List<Keyword>>(keywords);
+                        List<Keyword> items = JsonConvert.DeserializeObject<List<Keyword>>(keywords);
                     }
                     catch
                     {
-                        { MessageBox.Show("WelveTix was unable to parse JSON data for keywords at https://cloud.example. Please try again later. " + webResp); return; }
+                        MessageBox.Show("WelveTix was unable to parse JSON data for keywords at https://cloud.example. Please try again later. " + webResp);
+                        return;
                     }
                 }
 
@@ -319,8 +319,7 @@ namespace WelveTix
                 {
                     try
                     {
-                        List<Macro> items = new List<Macro>();
-                        items = JsonConvert.DeserializeObject<List<Macro>>(macros);
+                        List<Macro> items = JsonConvert.DeserializeObject<List<Macro>>(macros);
 
                         foreach (Macro item in items)
                         {
@@ -333,7 +332,7 @@ namespace WelveTix
                     }
                     catch
                     {
-                        { MessageBox.Show("WelveTix was unable to parse JSON data for macros at https://cloud.example. Please try again later. " + webResp);  }
+                        MessageBox.Show("WelveTix was unable to parse JSON data for macros at https://cloud.example. Please try again later. " + webResp);
                     }
                 }
             }
@@ -353,12 +352,10 @@ namespace WelveTix
                 {
                     try
                     {
-                        List<Note> items = new List<Note>();
-                        items = JsonConvert.DeserializeObject<List<Note>>(notes);
+                        List<Note> items = JsonConvert.DeserializeObject<List<Note>>(notes);
 
                         // erase existing
                         System.IO.SearchOption searchOption = SearchOption.TopDirectoryOnly;
-                        searchOption = SearchOption.TopDirectoryOnly;
                         // The file names are collected first and deleted afterwards, so the folder
                         // is not changed while it is being enumerated.
                         List<string> directory = new List<string>();
@@ -415,7 +412,7 @@ namespace WelveTix
                     }
                     catch
                     {
-                        { MessageBox.Show("WelveTix was unable to parse JSON data for notes at https://cloud.example. Please try again later. " + webResp); }
+                        MessageBox.Show("WelveTix was unable to parse JSON data for notes at https://cloud.example. Please try again later. " + webResp);
                     }
                 }
             }
@@ -435,8 +432,7 @@ namespace WelveTix
                 {
                     try
                     {
-                        List<Text_Function> items = new List<Text_Function>();
-                        items = JsonConvert.DeserializeObject<List<Text_Function>>(text_functions);
+                        List<Text_Function> items = JsonConvert.DeserializeObject<List<Text_Function>>(text_functions);
 
                         foreach (Text_Function item in items)
                         {
@@ -447,7 +443,7 @@ namespace WelveTix
                     }
                     catch
                     {
-                        { MessageBox.Show("WelveTix was unable to parse JSON data for text functions at https://cloud.example. Please try again later. " + webResp); }
+                        MessageBox.Show("WelveTix was unable to parse JSON data for text functions at https://cloud.example. Please try again later. " + webResp);
                     }
                 }
             }
@@ -496,7 +492,6 @@ namespace WelveTix
             string backup_path = frmMain_instance.WorkPath + "\\sync\\backup";
             if (Directory.Exists(backup_path) == false) { Directory.CreateDirectory(backup_path); }
             System.IO.SearchOption searchOption = SearchOption.TopDirectoryOnly;
-            searchOption = SearchOption.TopDirectoryOnly;
 
             foreach (string directory in Directory.EnumerateDirectories(backup_path, "*.*", searchOption))
             {

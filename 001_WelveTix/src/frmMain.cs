@@ -1057,9 +1057,7 @@ namespace WelveTix
         /// </summary>
         public bool Was_File_Actually_Changed(string file_path)
         {
-            string inventory_file_path = file_path.Replace(WorkPath + "\\", "");
-            inventory_file_path = inventory_file_path.Replace("\\", "__");
-            inventory_file_path = WorkPath + "\\sync\\inventory\\" + inventory_file_path.Replace("/", "__");
+            string inventory_file_path = WorkPath + "\\sync\\inventory\\" + Inventory_Name(file_path);
 
             try
             {
@@ -1098,6 +1096,15 @@ namespace WelveTix
         }
 
         /// <summary>
+        /// The inventory name of a file under WorkPath: its path below WorkPath with every
+        /// separator turned into "__".
+        /// </summary>
+        private string Inventory_Name(string file_path)
+        {
+            return file_path.Substring(WorkPath.Length + 1).Replace("\\", "__").Replace("/", "__");
+        }
+
+        /// <summary>
         /// Finds inventory copies whose real file is gone: every file under WorkPath is flattened
         /// as the inventory names are, WorkPath\macros\x.kmcr to macros__x.kmcr, and a copy that
         /// none of those names matches is missing. For each missing file it
@@ -1117,7 +1124,7 @@ namespace WelveTix
 
             // A name may hold "__" of its own, so the real files are flattened the same way and
             // looked up by their inventory names.
-            HashSet<string> real_file_names = new HashSet<string>(Directory.EnumerateFiles(WorkPath, "*.*", searchOption).Select(file_path => file_path.Substring(WorkPath.Length + 1).Replace("\\", "__").Replace("/", "__")), StringComparer.OrdinalIgnoreCase);
+            HashSet<string> real_file_names = new HashSet<string>(Directory.EnumerateFiles(WorkPath, "*.*", searchOption).Select(Inventory_Name), StringComparer.OrdinalIgnoreCase);
 
             foreach (var inventory_file_path in Directory.EnumerateFiles(inventory_dir, "*.*", searchOption))
             {

@@ -640,7 +640,6 @@ namespace WelveTix
                 // Enumerates every file in every subfolder of WorkPath, including the log, sync and
                 // inventory folders. ProcessFile filters those out by path prefix.
                 var searchOption = SearchOption.AllDirectories;
-                DateTime minModTime = new DateTime();
                 DateTime scan_started = DateTime.Now;
 
                 // get a list of all files in all subdirectories
@@ -690,8 +689,6 @@ namespace WelveTix
                 }
 
                 // try syncing our failures
-                List<int> indexes_to_remove = new List<int>();
-                int failure_files_synced_count = 0;
                 for (int i = 0; i < sync_failures.Count; i++)
                 {
                     Log_Write("Retrying " + sync_failures[i].file_path + " from previous failure.");
@@ -726,7 +723,6 @@ namespace WelveTix
 
                         Save_Failures_To_Json();
                     }
-                    failure_files_synced_count++;
                 }
 
                 // Only successes from the scan reach this list. A retry that succeeds does not move

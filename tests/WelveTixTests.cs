@@ -120,29 +120,32 @@ public class WelveTixTests : WelveTixFixture
         {
             string[] machines = null;
             bool add_machine_open = true;
-            object chosen = null;
+            List<object> chosen = new List<object>();
+            Action<frmSyncThisDevice> note_choice = sync =>
+            {
+                chosen.Add(sync.lstPreviouslySyncedMachine.SelectedItem);
+                sync.Close();
+            };
             ui.Then<frmLogin>(login => { SignIn(login, "wrong"); SignIn(login, "ann-secret"); })
               .Then<frmMachine>(machine =>
               {
                   add_machine_open = machine.rdoAddMachine.Enabled || machine.txtAddMachine.Enabled;
                   ListBox list = Ui.Get<ListBox>(machine, "lstPreviouslySyncedMachine");
                   machines = list.Items.Cast<string>().ToArray();
-                  list.SelectedItem = "laptop";
                   Ui.Get<RadioButton>(machine, "rdoDownloadSettings").Checked = true;
                   Ui.Call(machine, "btnContinue_Click");
+                  list.SelectedItem = "laptop";
+                  Ui.Call(machine, "btnContinue_Click");
               })
-              .Then<frmSyncThisDevice>(sync =>
-              {
-                  chosen = sync.lstPreviouslySyncedMachine.SelectedItem;
-                  sync.Close();
-              });
+              .Then(note_choice)
+              .Then(note_choice);
             frmMain main = new frmMain("");
             Assert.Contains("The email address or password is incorrect.", ui.Messages);
             Assert.Equal("cannot run sync", main.sync_response);
             Assert.True(main.IsDisposed);
             Assert.False(add_machine_open);
             Assert.Equal(new[] { "office", "laptop" }, machines);
-            Assert.Equal("laptop", chosen);
+            Assert.Equal(new object[] { "office", "laptop" }, chosen);
             Assert.Equal("sync_session", main.ReadINI("login", "session_key", main.SyncSettingsINI));
 
             main.this_user.Clear();

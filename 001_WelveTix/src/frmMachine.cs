@@ -174,7 +174,7 @@ namespace WelveTix
             }
             else if (rdoDownloadSettings.Checked)
             {
-                frmMain_instance.Sync_This_Device(lstPreviouslySyncedMachine.GetItemText(lstPreviouslySyncedMachine.SelectedItem));
+                frmMain_instance.Sync_This_Device(lstPreviouslySyncedMachine.Text);
                 Application.DoEvents();
                 this.Close();
             }

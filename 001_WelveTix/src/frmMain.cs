@@ -699,9 +699,9 @@ namespace WelveTix
                     {
                         Log_Write(sync_failures[i].file_path + " failed again. Failure count: " + sync_failures[i].failure_count);
                     }
-                    else if (process_result == "no longer exists")
+                    else
                     {
-                        Log_Write(sync_failures[i].file_path + " no longer exists. Removing from failure list.");
+                        Log_Write(sync_failures[i].file_path + (process_result == "no longer exists" ? " no longer exists." : " was successful.") + " Removing from failure list.");
                         sync_failures.RemoveAt(i--); // the next entry moves into this index
                         if (sync_failures.Count == 0)
                             errorsToolStripMenuItem.Visible = false;
@@ -710,17 +710,6 @@ namespace WelveTix
 
                         // The list is saved after each removal so that a restart does not retry files
                         // that are already resolved.
-                        Save_Failures_To_Json();
-                    }
-                    else
-                    {
-                        Log_Write(sync_failures[i].file_path + " was successful. Removing from failure list.");
-                        sync_failures.RemoveAt(i--); // the next entry moves into this index
-                        if (sync_failures.Count == 0)
-                            errorsToolStripMenuItem.Visible = false;
-                        else
-                            errorsToolStripMenuItem.Text = sync_failures.Count + " errors";
-
                         Save_Failures_To_Json();
                     }
                 }
